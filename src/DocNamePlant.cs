@@ -1,0 +1,98 @@
+using System;
+using System.Diagnostics;
+using Microsoft.Win32;
+namespace SlideStudio {
+	public class DocNamePlant 
+	{
+        private static string regKeyNum = null;
+        public static string RegKeyNum
+        {
+          set {regKeyNum = value;}
+        }
+        private static string regKeyRoot = null;
+        public static string RegKeyRoot
+        {
+			set { regKeyRoot = value; }
+        }
+        private static string docPrefix = "Document";
+		public static string DocPrefix
+        {
+			set { docPrefix = value; }
+        }
+        private static string docSuffix = ".ssg";
+		public static string DocSuffix
+        {
+			set { docSuffix = value; }
+        }
+		
+		/// <summary>
+		/// Defaults to 1 when the key is missing or the value is absent or not an int.
+		/// </summary>
+		private static int ReadNum()
+		{
+			int iTmp=1;
+            // Opened writable under LocalMachine, which can fail without elevated rights.
+            RegistryKey regpLocm = Registry.LocalMachine.OpenSubKey(regKeyRoot,true);
+            if(regpLocm != null)
+			{
+				try
+				{
+					iTmp = (int)regpLocm.GetValue(regKeyNum);
+				}
+				catch
+				{
+				}
+            }
+			return iTmp;
+		}
+
+		private static void WriteNum(int num)
+		{
+            RegistryKey regpLocm = Registry.LocalMachine.OpenSubKey(regKeyRoot,true);
+            if(regpLocm == null)
+            {
+                regpLocm = Registry.LocalMachine.CreateSubKey(regKeyRoot);
+            }
+			regpLocm.SetValue(regKeyNum , num);
+		}
+
+
+ 		private static int GetProcesses()
+		{
+			int iRtn = 0;
+			
+			iRtn = Process.GetProcessesByName(Process.GetCurrentProcess().ProcessName).Length;
+			
+			return iRtn;
+		}
+
+		/// <summary>
+		/// Counter restarts at 1 when this is the only running copy; otherwise it continues from
+		/// the stored value, e.g. stored 3 gives "Document4.ssg".
+		/// </summary>
+		public static String getName()
+		{
+			String fileName = "";
+			
+			int iNum;
+
+			if(GetProcesses() == 1)
+			{
+				iNum= 1;
+			}
+			else
+			{
+				// Two copies calling at once can read the same value and produce the same name.
+				iNum= ReadNum() + 1 ;
+			}
+
+			WriteNum(iNum);
+
+			fileName = docPrefix + iNum.ToString() + docSuffix;
+	
+			return fileName;
+        }
+
+		private static readonly DocNamePlant inst = new DocNamePlant();
+	}
+}

@@ -1,0 +1,25 @@
+using System;
+using System.Runtime.InteropServices;
+namespace SlideStudio
+{
+	/// <summary>
+	/// Declarations for calling the shell to fetch file icons.
+	/// </summary>
+	class Win32
+	{
+		public const uint SHGFI_ICON = 0x100;
+		/// <summary>
+		/// Zero, so passing SHGFI_ICON alone already asks for the large icon.
+		/// </summary>
+		public const uint SHGFI_LARGEICON = 0x0;
+		public const uint SHGFI_SMALLICON = 0x1;
+
+		[DllImport("shell32.dll")]
+		public static extern IntPtr SHGetFileInfo( 
+			string pszPath,
+			uint dwFileAttributes,
+			ref SHFILEINFO psfi,
+			uint cbSizeFileInfo,
+			uint uFlags);
+	}
+}
