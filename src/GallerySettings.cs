@@ -111,12 +111,12 @@ namespace SlideStudio {
 			this.templateDir = defaultTemplateDir;
 			this.templateRessouceFolderName = "resources";
 			this.indexIndicator = "index.html";
-			// Starts with a backslash, so executablePath must be set without a trailing one before
+			// Starts with a separator, so executablePath must be set without a trailing one before
 			// GetTemplateDirPath is called.
-			this.templatePathIndicator = "\\templates";
+			this.templatePathIndicator = System.IO.Path.DirectorySeparatorChar + "templates";
 
-			// Has a leading backslash for the same reason as templatePathIndicator.
-			this.preferencesFileName = "\\pref.ssp";
+			// Has a leading separator for the same reason as templatePathIndicator.
+			this.preferencesFileName = System.IO.Path.DirectorySeparatorChar + "pref.ssp";
 
 			// Ends with a backslash so sub-keys can be appended directly.
 			this.regKeyRoot = "Software\\GartenorTechnologies\\SlideStudio\\Version2-0\\";

@@ -257,9 +257,19 @@ namespace SlideStudio
 						metaHash.Add("Model", propItem.ParsedString);
 						break;
 					case KnownEXIFIDCodes.ExposureTime:
-						// Numerator and denominator are each divided by 10 with integer division,
-						// for example 10/1250 is shown as 1/125.
-						metaHash.Add("Exposure Time", (propItem.ParsedRational.Numerator / 10) + "/" + (propItem.ParsedRational.Denominator/ 10));
+						// The stored fraction is shown in lowest terms, for example 10/1250 as 1/125.
+						long gcd = propItem.ParsedRational.Numerator, rest = propItem.ParsedRational.Denominator;
+						while (rest != 0)
+						{
+							long tmp = gcd % rest;
+							gcd = rest;
+							rest = tmp;
+						}
+						if (gcd == 0)
+						{
+							gcd = 1;
+						}
+						metaHash.Add("Exposure Time", (propItem.ParsedRational.Numerator / gcd) + "/" + (propItem.ParsedRational.Denominator / gcd));
 						break;
 					case KnownEXIFIDCodes.ExposureProgram:
 						metaHash.Add("Exposure Program", propItem.ParsedRational.ToString());
@@ -271,10 +281,10 @@ namespace SlideStudio
 						metaHash.Add("Focal Length", propItem.ParsedRational.ToString());
 						break;
 					case KnownEXIFIDCodes.ISOSpeedRatings:
-						metaHash.Add("ISO", propItem.Value[0].ToString());
+						metaHash.Add("ISO", propItem.ParsedRational.Numerator.ToString());
 						break;
 					case KnownEXIFIDCodes.ImageDescription:
-						metaHash.Add("Description", propItem.Value[0].ToString());
+						metaHash.Add("Description", propItem.ParsedString);
 						break;
 					case KnownEXIFIDCodes.Orientation:
 						// This branch adds no display entry; it only stores the orientation for

@@ -75,9 +75,9 @@ namespace SlideStudio
 		public string ThumbnailsFolderName { get { return this.thumbnailsFolderName; } }
 		public string ResourcesFolderName { get { return this.resourcesFolderName; } }
 		/// <summary>
-		/// WebFolderName always ends with a backslash, so the last element of the split is empty
-		/// and the element before it is the last folder name. For example, "C:\web\holiday\" splits
-		/// into ["C:","web","holiday",""] and gives "holiday".
+		/// WebFolderName always ends with a separator, so the last element of the split is empty
+		/// and the element before it is the last folder name. For example, "/web/holiday/" splits
+		/// into ["","web","holiday",""] and gives "holiday".
 		/// </summary>
 		public string GalleryName 
 		{
@@ -86,7 +86,7 @@ namespace SlideStudio
 				string g = "";
 				if (this.WebFolderName != null && this.WebFolderName.Length > 0)
 				{
-					string[] tmp = this.WebFolderName.Split('\\');
+					string[] tmp = this.WebFolderName.Split(Path.DirectorySeparatorChar);
 					g = tmp[tmp.Length-2];
 				}
 				return g;
@@ -100,9 +100,9 @@ namespace SlideStudio
 			//extract filename and possibility other directories from filename
 			this.ssgPathName = filename;
 			// The last path segment is the file name and every earlier segment goes back into the
-			// folder name with a trailing backslash. For example, "D:\g\a.ssg" gives the file
-			// "a.ssg" and the folder "D:\g\". A name without a backslash gives an empty folder.
-			string[] dirs = filename.Split('\\');
+			// folder name with a trailing separator. For example, "/g/a.ssg" gives the file
+			// "a.ssg" and the folder "/g/". A name without a separator gives an empty folder.
+			string[] dirs = filename.Split(Path.DirectorySeparatorChar);
 			this.ssgFileName = dirs[dirs.Length - 1];
 			// write folder name without filename
 			this.ssgFolderName = "";
@@ -110,7 +110,7 @@ namespace SlideStudio
 			while (counter < dirs.Length - 1)
 			{
 				this.ssgFolderName += dirs[counter];
-				this.ssgFolderName += "\\";
+				this.ssgFolderName += Path.DirectorySeparatorChar;
 				counter++;
 			}
 		}
@@ -120,16 +120,16 @@ namespace SlideStudio
 		/// </summary>
 		public void SetWebFolder(string dirName)
 		{
-			// The trailing backslash is added so the subfolder names below can be joined by simple
+			// The trailing separator is added so the subfolder names below can be joined by simple
 			// concatenation, and so GalleryName can rely on the last split element being empty.
-			if (!dirName.EndsWith("\\"))
+			if (!dirName.EndsWith(Path.DirectorySeparatorChar.ToString()))
 			{
-				dirName += "\\";
+				dirName += Path.DirectorySeparatorChar;
 			}
 			this.webFolderName = dirName;
-			this.imagesFolderName = this.WebFolderName + "images\\"; 
-			this.thumbnailsFolderName = this.WebFolderName + "thumbnails\\";
-			this.resourcesFolderName = this.WebFolderName + "resources\\";
+			this.imagesFolderName = this.WebFolderName + "images" + Path.DirectorySeparatorChar; 
+			this.thumbnailsFolderName = this.WebFolderName + "thumbnails" + Path.DirectorySeparatorChar;
+			this.resourcesFolderName = this.WebFolderName + "resources" + Path.DirectorySeparatorChar;
 
 			//Display the chosen directory
 			SlideStudio.Models.GallerySettingsModel.Instance.actGalleryForm.SetOutputDirectoryLabel(this.WebFolderName); 
@@ -436,13 +436,11 @@ namespace SlideStudio
 		}
 
 		/// <summary>
-		/// generates the Images as jpegs if wanted
+		/// checks the image size fields, telling the user of each bad one,
 		/// and saves the settings to the variables
 		/// </summary>
-		public void GenerateImages()
+		public bool CheckImageValues()
 		{
-
-			Img tmpImg;
 			bool badValueFlag = false;
 			// The resize settings are read from the form every time they are generated, so the
 			// fields always reflect the last run.
@@ -523,9 +521,18 @@ namespace SlideStudio
 				this.resizeImageWidth = 0;
 				this.resizeImageHeight = 0;
 			}
+			return !badValueFlag;
+		}
+
+		/// <summary>
+		/// generates the Images as jpegs if wanted
+		/// </summary>
+		public void GenerateImages()
+		{
+			Img tmpImg;
 
 			//proceed only if values are valid
-			if (!badValueFlag)
+			if (this.CheckImageValues())
 			{
 				if (this.imagesFolderName != "")
 				{
@@ -583,12 +590,11 @@ namespace SlideStudio
 		}
 
 		/// <summary>
-		/// generates the Thumbnails as jpegs if wanted
+		/// checks the thumbnail size fields, telling the user of each bad one,
 		/// and saves the settings to the variables
 		/// </summary>
-		public void GenerateThumbnails()
+		public bool CheckThumbnailValues()
 		{
-			Img tmpImg;
 			bool badValueFlag = false;
 
 			//if wanted check the given numbers
@@ -650,10 +656,18 @@ namespace SlideStudio
 			{
 				this.proportionThumbnailFlag = false;
 			}
+			return !badValueFlag;
+		}
 
+		/// <summary>
+		/// generates the Thumbnails as jpegs if wanted
+		/// </summary>
+		public void GenerateThumbnails()
+		{
+			Img tmpImg;
 
 			//proceed only if values are valid
-			if (!badValueFlag)
+			if (this.CheckThumbnailValues())
 			{
 				if (this.thumbnailsFolderName != "")
 				{
@@ -777,9 +791,6 @@ namespace SlideStudio
 				workTemp = this.actGallerySettings.detailTemp;
 			}
 
-			// clear the EXIF stuff first
-			ClearExifReplArgs(workTemp);
-
 			// need number of displayed images per page
 			imgsPerPage = workTemp.CountVarStartingWith("imgsrc");
 			
@@ -811,8 +822,10 @@ namespace SlideStudio
 			// loop over every page, we need to generate
 			for (j = 1; j < numberOfPages + 1; j++)
 			{
-				// initialize ReplArgs Arraylist for temps
+				// initialize ReplArgs Arraylist for temps, then clear the EXIF stuff, so a slot
+				// whose image lacks a metadata key renders it empty
 				workTemp.InitReplArgs();
+				ClearExifReplArgs(workTemp);
 
 				// general args for any type of temp
 				workTemp.AddReplArg("numberofimages", imgs.Count.ToString());
@@ -1259,8 +1272,9 @@ namespace SlideStudio
 			int pos;
 			Img img;
 			ArrayList selected = new ArrayList();
+			int insertPos = start;
 			// The highlighted images are collected before RemoveSelection because removal takes
-			// them out of imgs.
+			// them out of imgs. Each one before start moves the insert position one place up.
 			for (pos = 0; pos < this.imgs.Count; pos++)
 			{
 				img = (Img)imgs[pos];
@@ -1268,19 +1282,25 @@ namespace SlideStudio
 					this.actGallerySettings.activePicBoxBackColor)
 				{
 					selected.Add(img);
+					if (pos < start)
+					{
+						insertPos--;
+					}
 				}
 			}
 			this.RemoveSelection(this.actGallerySettings.imgSel);
 			// The insert position is clamped to the count after removal, because removing the
 			// selection can shrink the list below the requested start.
-			if (start > this.actGallerySettings.actGalleryForm.imgCollection.imgs.Count)
+			if (insertPos > this.actGallerySettings.actGalleryForm.imgCollection.imgs.Count)
 			{
-				start = this.actGallerySettings.actGalleryForm.imgCollection.imgs.Count;
+				insertPos = this.actGallerySettings.actGalleryForm.imgCollection.imgs.Count;
 			}
 			
+			// The images go in one after the other, so they keep their order.
 			foreach (Img addImg in selected)
 			{
-				this.imgs.Insert(start, addImg);
+				this.imgs.Insert(insertPos, addImg);
+				insertPos++;
 			}
 			this.RearrangePicBoxes();
 			// RepairPicBoxes rebuilds the panel controls so they match the new order.

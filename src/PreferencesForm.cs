@@ -673,6 +673,7 @@ namespace SlideStudio {
 			this.prefFTPUC.UserName = SSPDocumentModel.Instance.UserName;
 			this.prefFTPUC.RemoteDirectory = SSPDocumentModel.Instance.RemoteDir;
 			this.prefFTPUC.Password = SSPDocumentModel.Instance.Password;
+			this.prefFTPUC.SavePassword = SSPDocumentModel.Instance.SavePassword;
 
 			this.prefImageQualityUC.UpdateUI();
 			this.prefThumbnailQualityUC.UpdateUI();

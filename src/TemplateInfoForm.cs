@@ -463,16 +463,16 @@ namespace SlideStudio
 		
 		public String GetSelectedTemplateDirPath()
 		{
-			// With template root "C:\T" and selection "Blue" this gives "C:\T\Blue\", with a
+			// With template root "/T" and selection "Blue" this gives "/T/Blue/", with a
 			// trailing separator, unlike GetSelectedResourceDirPath.
-			return actGallerySettings.GetTemplateDirPath() + "\\" + listBoxTemplates.SelectedItem + "\\";
+			return actGallerySettings.GetTemplateDirPath() + Path.DirectorySeparatorChar + listBoxTemplates.SelectedItem + Path.DirectorySeparatorChar;
 		}
 
 		public String GetSelectedResourceDirPath()
 		{
 			return actGallerySettings.GetTemplateDirPath() 
-				+ "\\" + listBoxTemplates.SelectedItem 
-				+ "\\" + actGallerySettings.templateRessouceFolderName;
+				+ Path.DirectorySeparatorChar + listBoxTemplates.SelectedItem 
+				+ Path.DirectorySeparatorChar + actGallerySettings.templateRessouceFolderName;
 		}
 
 		// Copy resources to new folder in current content dir
@@ -499,7 +499,7 @@ namespace SlideStudio
 				foreach(FileInfo f in tmpFiles)
 				{
 					// destFolder is joined to the file name with no separator, so
-					// ResourcesFolderName must end in one: "res\" plus "a.css" gives "res\a.css".
+					// ResourcesFolderName must end in one: "res/" plus "a.css" gives "res/a.css".
 					// Existing files are overwritten.
 					f.CopyTo(destFolder + f.Name, true);
 				}

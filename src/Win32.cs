@@ -3,6 +3,21 @@ using System.Runtime.InteropServices;
 namespace SlideStudio
 {
 	/// <summary>
+	/// The file information that SHGetFileInfo fills in.
+	/// </summary>
+	[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Auto)]
+	public struct SHFILEINFO
+	{
+		public IntPtr hIcon;
+		public int iIcon;
+		public uint dwAttributes;
+		[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 260)]
+		public string szDisplayName;
+		[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 80)]
+		public string szTypeName;
+	}
+
+	/// <summary>
 	/// Declarations for calling the shell to fetch file icons.
 	/// </summary>
 	class Win32

@@ -82,7 +82,7 @@ namespace SlideStudio
 		{
 			// FillForm does not clear previous labels or pictures, so a file missing from the
 			// newly selected template leaves the preview of the last template on screen.
-			string tpDir = actGallerySettings.GetTemplateDirPath() + "\\" + tmpl;
+			string tpDir = actGallerySettings.GetTemplateDirPath() + Path.DirectorySeparatorChar + tmpl;
 			// Any failure while reading the folder or loading a file is swallowed, leaving the
 			// form partly filled rather than stopping the wizard.
 			try

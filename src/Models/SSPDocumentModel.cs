@@ -83,6 +83,10 @@ namespace SlideStudio.Models
 			{
 				return password;
 			}
+			set
+			{
+				password = value;
+			}
 		}
 
 		public string Password

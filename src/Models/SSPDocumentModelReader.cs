@@ -25,7 +25,9 @@ namespace SlideStudio.Models
 					SSPDocumentModel.Instance.HostName = ReadStringAttr(ftpElem, "hostname", "");
 					SSPDocumentModel.Instance.UserName = ReadStringAttr(ftpElem, "username", "");
 					SSPDocumentModel.Instance.RemoteDir = ReadStringAttr(ftpElem, "remotedirectory", "");
-					SSPDocumentModel.Instance.Password = ReadStringAttr(ftpElem, "password", null);
+					// The file holds the password as the writer stores it, already encoded.
+					SSPDocumentModel.Instance.EncryptedPassword = ReadStringAttr(ftpElem, "password", null);
+					SSPDocumentModel.Instance.SavePassword = (SSPDocumentModel.Instance.EncryptedPassword != null);
 				}
 			}
 		}

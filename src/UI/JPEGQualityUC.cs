@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using SlideStudio.Resource;
 using SlideStudio.Models;
 
 namespace SlideStudio.UI
