@@ -875,10 +875,17 @@ namespace SlideStudio
 				EncoderParameter encoderParamQuality = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, quality);
 				encoderParam.Param[0] = encoderParamQuality;
 				// The file's original property items are copied onto the output so the saved JPEG
-				// keeps its metadata.
+				// keeps its metadata. libgdiplus refuses them on a resized bitmap, which is then
+				// saved without them.
 				foreach(PropertyItem propItem in fullBmap.PropertyItems)
 				{
-					saveBmap.SetPropertyItem(propItem);
+					try
+					{
+						saveBmap.SetPropertyItem(propItem);
+					}
+					catch (NotSupportedException)
+					{
+					}
 				}
 				saveBmap.Save(savePath + picName + fileSuffix, jgpEncoderInfo, encoderParam);
 			}

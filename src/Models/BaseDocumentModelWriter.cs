@@ -42,14 +42,9 @@ namespace SlideStudio.Models
 			{
 				AddAttribute(imageSts, "width", docInst.ImageWidth);
 			}
-			if (docInst.ImageProportions) 
-			{
-				AddAttribute(imageSts, "proportions", "true");
-			}
-			if (docInst.ImageResize)
-			{
-				AddAttribute(imageSts, "resize", "true");
-			}
+			// Written also when false, since the reader takes a missing one for true.
+			AddAttribute(imageSts, "proportions", docInst.ImageProportions.ToString().ToLower());
+			AddAttribute(imageSts, "resize", docInst.ImageResize.ToString().ToLower());
 
 			// Quality and rename method are always written; sizes and prefixes only when
 			// non-empty.
@@ -72,10 +67,7 @@ namespace SlideStudio.Models
 			{
 				AddAttribute(thumbnailSts, "width", docInst.ThumbnailWidth);
 			}
-			if (docInst.ThumbnailProportions) 
-			{
-				AddAttribute(thumbnailSts, "proportions", "true");
-			}
+			AddAttribute(thumbnailSts, "proportions", docInst.ThumbnailProportions.ToString().ToLower());
 
 			AddAttribute(thumbnailSts, "quality", "" + docInst.ThumbnailQuality);
 			AddAttribute(thumbnailSts, "renamemethod", GetRenameMethodAttrVal(docInst.ThumbnailRenameMethod));

@@ -10,6 +10,7 @@ namespace SlideStudio.Tests
 		[Fact]
 		public void MainWindowOpensOnANewDocumentWithTheTemplatesAndTheSavedPreferences()
 		{
+			string shipped = File.ReadAllText(TestHelper.PrefPath());
 			File.WriteAllText(TestHelper.PrefPath(), "<preferences><thumbnailsettings width=\"120\" height=\"90\" proportions=\"true\" quality=\"50\" renamemethod=\"number\" renameprefix=\"t\" />"
 				+ "<webpagesettings templatedir=\"safari\" generateindex=\"true\" /><ftpsettings hostname=\"localhost:2121\" username=\"anna\" remotedirectory=\"web\" /></preferences>");
 			try
@@ -28,7 +29,7 @@ namespace SlideStudio.Tests
 			}
 			finally
 			{
-				File.Delete(TestHelper.PrefPath());
+				File.WriteAllText(TestHelper.PrefPath(), shipped);
 			}
 		}
 	}

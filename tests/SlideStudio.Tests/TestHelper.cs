@@ -112,7 +112,13 @@ namespace SlideStudio.Tests
 		{
 			SSGDocumentModel.Instance.Clear();
 			SSPDocumentModel.Instance.Clear();
-			Registry.LocalMachine.DeleteSubKeyTree("Software\\GartenorTechnologies", false);
+			// Values, not keys, are deleted: Mono keeps a deleted key's handle and fails to save it.
+			RegistryKey key = Registry.LocalMachine.CreateSubKey("Software\\GartenorTechnologies\\SlideStudio\\Version2-0\\");
+			foreach (string name in key.GetValueNames())
+			{
+				key.DeleteValue(name);
+			}
+			key.Close();
 			return new GalleryForm();
 		}
 
