@@ -592,7 +592,7 @@ namespace SlideStudio
 			this.imgPanel.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 			this.imgPanel.Dock = System.Windows.Forms.DockStyle.Top;
 			this.imgPanel.Name = "imgPanel";
-			this.imgPanel.Size = new System.Drawing.Size(1000, 236);
+			this.imgPanel.Size = new System.Drawing.Size(968, 236);
 			this.imgPanel.TabIndex = 0;
 			// 
 			// picBoxDetail
@@ -625,7 +625,7 @@ namespace SlideStudio
 			this.tabControlSettings.Location = new System.Drawing.Point(336, 244);
 			this.tabControlSettings.Name = "tabControlSettings";
 			this.tabControlSettings.SelectedIndex = 0;
-			this.tabControlSettings.Size = new System.Drawing.Size(656, 424);
+			this.tabControlSettings.Size = new System.Drawing.Size(624, 424);
 			this.tabControlSettings.TabIndex = 3;
 			// 
 			// tabPageDetail
@@ -637,7 +637,7 @@ namespace SlideStudio
 																						this.textBoxDetailText,
 																						this.exifInfo});
 			this.tabPageDetail.Name = "tabPageDetail";
-			this.tabPageDetail.Size = new System.Drawing.Size(648, 398);
+			this.tabPageDetail.Size = new System.Drawing.Size(616, 398);
 			this.tabPageDetail.TabIndex = 0;
 			this.tabPageDetail.Text = "Detail";
 			// 
@@ -653,7 +653,7 @@ namespace SlideStudio
 			// 
 			this.textBoxShortText.Location = new System.Drawing.Point(96, 8);
 			this.textBoxShortText.Name = "textBoxShortText";
-			this.textBoxShortText.Size = new System.Drawing.Size(544, 20);
+			this.textBoxShortText.Size = new System.Drawing.Size(512, 20);
 			this.textBoxShortText.TabIndex = 1;
 			this.textBoxShortText.Text = "";
 			this.textBoxShortText.TextChanged += new System.EventHandler(this.HandleShortTextChanged);
@@ -672,7 +672,7 @@ namespace SlideStudio
 			this.textBoxDetailText.Multiline = true;
 			this.textBoxDetailText.Name = "textBoxDetailText";
 			this.textBoxDetailText.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
-			this.textBoxDetailText.Size = new System.Drawing.Size(544, 64);
+			this.textBoxDetailText.Size = new System.Drawing.Size(512, 64);
 			this.textBoxDetailText.TabIndex = 3;
 			this.textBoxDetailText.Text = "";
 			this.textBoxDetailText.TextChanged += new System.EventHandler(this.HandleDetailTextChanged);
@@ -681,7 +681,7 @@ namespace SlideStudio
 			// 
 			this.exifInfo.Location = new System.Drawing.Point(8, 108);
 			this.exifInfo.Name = "exifInfo";
-			this.exifInfo.Size = new System.Drawing.Size(632, 280);
+			this.exifInfo.Size = new System.Drawing.Size(600, 280);
 			this.exifInfo.TabIndex = 4;
 			// 
 			// tabPageSize
@@ -694,7 +694,7 @@ namespace SlideStudio
 																					  this.imageQualityUC,
 																					  this.imagesRenameUC});
 			this.tabPageSize.Name = "tabPageSize";
-			this.tabPageSize.Size = new System.Drawing.Size(648, 398);
+			this.tabPageSize.Size = new System.Drawing.Size(616, 398);
 			this.tabPageSize.TabIndex = 1;
 			this.tabPageSize.Text = "Thumbnails / Images";
 			// 
@@ -871,7 +871,7 @@ namespace SlideStudio
 																					 this.progressBarWebPagesProcess,
 																					 this.buttonGenerate});
 			this.tabPageWeb.Name = "tabPageWeb";
-			this.tabPageWeb.Size = new System.Drawing.Size(648, 398);
+			this.tabPageWeb.Size = new System.Drawing.Size(616, 398);
 			this.tabPageWeb.TabIndex = 2;
 			this.tabPageWeb.Text = "Web";
 			// 
@@ -898,7 +898,7 @@ namespace SlideStudio
 			// 
 			this.buttonSelectTemplate.Location = new System.Drawing.Point(496, 16);
 			this.buttonSelectTemplate.Name = "buttonSelectTemplate";
-			this.buttonSelectTemplate.Size = new System.Drawing.Size(136, 24);
+			this.buttonSelectTemplate.Size = new System.Drawing.Size(112, 24);
 			this.buttonSelectTemplate.TabIndex = 1;
 			this.buttonSelectTemplate.Text = "Select Template...";
 			this.buttonSelectTemplate.Click += new System.EventHandler(this.HandleSelectTemplate);
@@ -921,7 +921,7 @@ namespace SlideStudio
 																							this.checkBoxGenerateDetailPages});
 			this.detailimgGroupBox.Location = new System.Drawing.Point(8, 52);
 			this.detailimgGroupBox.Name = "detailimgGroupBox";
-			this.detailimgGroupBox.Size = new System.Drawing.Size(312, 200);
+			this.detailimgGroupBox.Size = new System.Drawing.Size(296, 200);
 			this.detailimgGroupBox.TabIndex = 2;
 			this.detailimgGroupBox.TabStop = false;
 			this.detailimgGroupBox.Text = "Detail Pages";
@@ -953,7 +953,7 @@ namespace SlideStudio
 			// 
 			this.detailimgBGColorLabel.Location = new System.Drawing.Point(168, 22);
 			this.detailimgBGColorLabel.Name = "detailimgBGColorLabel";
-			this.detailimgBGColorLabel.Size = new System.Drawing.Size(136, 16);
+			this.detailimgBGColorLabel.Size = new System.Drawing.Size(120, 16);
 			this.detailimgBGColorLabel.TabIndex = 3;
 			this.detailimgBGColorLabel.Text = "Background Color";
 			// 
@@ -969,7 +969,7 @@ namespace SlideStudio
 			// 
 			this.detailimgTextColorLabel.Location = new System.Drawing.Point(168, 46);
 			this.detailimgTextColorLabel.Name = "detailimgTextColorLabel";
-			this.detailimgTextColorLabel.Size = new System.Drawing.Size(136, 16);
+			this.detailimgTextColorLabel.Size = new System.Drawing.Size(120, 16);
 			this.detailimgTextColorLabel.TabIndex = 5;
 			this.detailimgTextColorLabel.Text = "Text Color";
 			// 
@@ -985,7 +985,7 @@ namespace SlideStudio
 			// 
 			this.detailimgLinkColorLabel.Location = new System.Drawing.Point(168, 70);
 			this.detailimgLinkColorLabel.Name = "detailimgLinkColorLabel";
-			this.detailimgLinkColorLabel.Size = new System.Drawing.Size(136, 16);
+			this.detailimgLinkColorLabel.Size = new System.Drawing.Size(120, 16);
 			this.detailimgLinkColorLabel.TabIndex = 7;
 			this.detailimgLinkColorLabel.Text = "Link Color";
 			// 
@@ -1001,7 +1001,7 @@ namespace SlideStudio
 			// 
 			this.detailimgVLinkColorLabel.Location = new System.Drawing.Point(168, 94);
 			this.detailimgVLinkColorLabel.Name = "detailimgVLinkColorLabel";
-			this.detailimgVLinkColorLabel.Size = new System.Drawing.Size(136, 16);
+			this.detailimgVLinkColorLabel.Size = new System.Drawing.Size(120, 16);
 			this.detailimgVLinkColorLabel.TabIndex = 9;
 			this.detailimgVLinkColorLabel.Text = "Visited Link Color";
 			// 
@@ -1017,7 +1017,7 @@ namespace SlideStudio
 			// 
 			this.detailimgALinkColorLabel.Location = new System.Drawing.Point(168, 118);
 			this.detailimgALinkColorLabel.Name = "detailimgALinkColorLabel";
-			this.detailimgALinkColorLabel.Size = new System.Drawing.Size(136, 16);
+			this.detailimgALinkColorLabel.Size = new System.Drawing.Size(120, 16);
 			this.detailimgALinkColorLabel.TabIndex = 11;
 			this.detailimgALinkColorLabel.Text = "Active Link Color";
 			// 
@@ -1027,7 +1027,7 @@ namespace SlideStudio
 			this.checkBoxGenerateDetailPages.CheckState = System.Windows.Forms.CheckState.Checked;
 			this.checkBoxGenerateDetailPages.Location = new System.Drawing.Point(136, 168);
 			this.checkBoxGenerateDetailPages.Name = "checkBoxGenerateDetailPages";
-			this.checkBoxGenerateDetailPages.Size = new System.Drawing.Size(168, 20);
+			this.checkBoxGenerateDetailPages.Size = new System.Drawing.Size(152, 20);
 			this.checkBoxGenerateDetailPages.TabIndex = 12;
 			this.checkBoxGenerateDetailPages.Text = "Generate detail pages";
 			this.checkBoxGenerateDetailPages.CheckedChanged += new System.EventHandler(this.HandleSettingChanged);
@@ -1048,9 +1048,9 @@ namespace SlideStudio
 																						   this.overviewALinkColorButton,
 																						   this.overviewALinkColorLabel,
 																						   this.checkBoxGenerateOverviewPages});
-			this.overviewGroupBox.Location = new System.Drawing.Point(328, 52);
+			this.overviewGroupBox.Location = new System.Drawing.Point(312, 52);
 			this.overviewGroupBox.Name = "overviewGroupBox";
-			this.overviewGroupBox.Size = new System.Drawing.Size(312, 200);
+			this.overviewGroupBox.Size = new System.Drawing.Size(296, 200);
 			this.overviewGroupBox.TabIndex = 3;
 			this.overviewGroupBox.TabStop = false;
 			this.overviewGroupBox.Text = "Overview Pages";
@@ -1082,7 +1082,7 @@ namespace SlideStudio
 			// 
 			this.overviewBGColorLabel.Location = new System.Drawing.Point(168, 22);
 			this.overviewBGColorLabel.Name = "overviewBGColorLabel";
-			this.overviewBGColorLabel.Size = new System.Drawing.Size(136, 16);
+			this.overviewBGColorLabel.Size = new System.Drawing.Size(120, 16);
 			this.overviewBGColorLabel.TabIndex = 3;
 			this.overviewBGColorLabel.Text = "Background Color";
 			// 
@@ -1098,7 +1098,7 @@ namespace SlideStudio
 			// 
 			this.overviewTextColorLabel.Location = new System.Drawing.Point(168, 46);
 			this.overviewTextColorLabel.Name = "overviewTextColorLabel";
-			this.overviewTextColorLabel.Size = new System.Drawing.Size(136, 16);
+			this.overviewTextColorLabel.Size = new System.Drawing.Size(120, 16);
 			this.overviewTextColorLabel.TabIndex = 5;
 			this.overviewTextColorLabel.Text = "Text Color";
 			// 
@@ -1114,7 +1114,7 @@ namespace SlideStudio
 			// 
 			this.overviewLinkColorLabel.Location = new System.Drawing.Point(168, 70);
 			this.overviewLinkColorLabel.Name = "overviewLinkColorLabel";
-			this.overviewLinkColorLabel.Size = new System.Drawing.Size(136, 16);
+			this.overviewLinkColorLabel.Size = new System.Drawing.Size(120, 16);
 			this.overviewLinkColorLabel.TabIndex = 7;
 			this.overviewLinkColorLabel.Text = "Link Color";
 			// 
@@ -1130,7 +1130,7 @@ namespace SlideStudio
 			// 
 			this.overviewVLinkColorLabel.Location = new System.Drawing.Point(168, 94);
 			this.overviewVLinkColorLabel.Name = "overviewVLinkColorLabel";
-			this.overviewVLinkColorLabel.Size = new System.Drawing.Size(136, 16);
+			this.overviewVLinkColorLabel.Size = new System.Drawing.Size(120, 16);
 			this.overviewVLinkColorLabel.TabIndex = 9;
 			this.overviewVLinkColorLabel.Text = "Visited Link Color";
 			// 
@@ -1146,7 +1146,7 @@ namespace SlideStudio
 			// 
 			this.overviewALinkColorLabel.Location = new System.Drawing.Point(168, 118);
 			this.overviewALinkColorLabel.Name = "overviewALinkColorLabel";
-			this.overviewALinkColorLabel.Size = new System.Drawing.Size(136, 16);
+			this.overviewALinkColorLabel.Size = new System.Drawing.Size(120, 16);
 			this.overviewALinkColorLabel.TabIndex = 11;
 			this.overviewALinkColorLabel.Text = "Active Link Color";
 			// 
@@ -1156,7 +1156,7 @@ namespace SlideStudio
 			this.checkBoxGenerateOverviewPages.CheckState = System.Windows.Forms.CheckState.Checked;
 			this.checkBoxGenerateOverviewPages.Location = new System.Drawing.Point(136, 168);
 			this.checkBoxGenerateOverviewPages.Name = "checkBoxGenerateOverviewPages";
-			this.checkBoxGenerateOverviewPages.Size = new System.Drawing.Size(168, 20);
+			this.checkBoxGenerateOverviewPages.Size = new System.Drawing.Size(152, 20);
 			this.checkBoxGenerateOverviewPages.TabIndex = 12;
 			this.checkBoxGenerateOverviewPages.Text = "Generate overview pages";
 			this.checkBoxGenerateOverviewPages.CheckedChanged += new System.EventHandler(this.HandleSettingChanged);
@@ -1184,12 +1184,12 @@ namespace SlideStudio
 			// 
 			this.labelOutputDirectory.Location = new System.Drawing.Point(96, 292);
 			this.labelOutputDirectory.Name = "labelOutputDirectory";
-			this.labelOutputDirectory.Size = new System.Drawing.Size(440, 16);
+			this.labelOutputDirectory.Size = new System.Drawing.Size(400, 16);
 			this.labelOutputDirectory.TabIndex = 6;
 			// 
 			// buttonOutputDirectory
 			// 
-			this.buttonOutputDirectory.Location = new System.Drawing.Point(544, 288);
+			this.buttonOutputDirectory.Location = new System.Drawing.Point(504, 288);
 			this.buttonOutputDirectory.Name = "buttonOutputDirectory";
 			this.buttonOutputDirectory.Size = new System.Drawing.Size(96, 24);
 			this.buttonOutputDirectory.TabIndex = 7;
@@ -1208,7 +1208,7 @@ namespace SlideStudio
 			// 
 			this.progressBarThumbnails.Location = new System.Drawing.Point(96, 324);
 			this.progressBarThumbnails.Name = "progressBarThumbnails";
-			this.progressBarThumbnails.Size = new System.Drawing.Size(440, 16);
+			this.progressBarThumbnails.Size = new System.Drawing.Size(400, 16);
 			this.progressBarThumbnails.TabIndex = 9;
 			// 
 			// labelImagesProgress
@@ -1223,7 +1223,7 @@ namespace SlideStudio
 			// 
 			this.progressBarImages.Location = new System.Drawing.Point(96, 348);
 			this.progressBarImages.Name = "progressBarImages";
-			this.progressBarImages.Size = new System.Drawing.Size(440, 16);
+			this.progressBarImages.Size = new System.Drawing.Size(400, 16);
 			this.progressBarImages.TabIndex = 11;
 			// 
 			// labelWebPagesProgress
@@ -1238,12 +1238,12 @@ namespace SlideStudio
 			// 
 			this.progressBarWebPagesProcess.Location = new System.Drawing.Point(96, 372);
 			this.progressBarWebPagesProcess.Name = "progressBarWebPagesProcess";
-			this.progressBarWebPagesProcess.Size = new System.Drawing.Size(440, 16);
+			this.progressBarWebPagesProcess.Size = new System.Drawing.Size(400, 16);
 			this.progressBarWebPagesProcess.TabIndex = 13;
 			// 
 			// buttonGenerate
 			// 
-			this.buttonGenerate.Location = new System.Drawing.Point(544, 344);
+			this.buttonGenerate.Location = new System.Drawing.Point(504, 344);
 			this.buttonGenerate.Name = "buttonGenerate";
 			this.buttonGenerate.Size = new System.Drawing.Size(96, 44);
 			this.buttonGenerate.TabIndex = 14;
@@ -1255,7 +1255,7 @@ namespace SlideStudio
 			this.tabPageFTP.Controls.AddRange(new System.Windows.Forms.Control[] {
 																					 this.FTPTabPage});
 			this.tabPageFTP.Name = "tabPageFTP";
-			this.tabPageFTP.Size = new System.Drawing.Size(648, 398);
+			this.tabPageFTP.Size = new System.Drawing.Size(616, 398);
 			this.tabPageFTP.TabIndex = 3;
 			this.tabPageFTP.Text = "FTP";
 			// 
@@ -1268,7 +1268,7 @@ namespace SlideStudio
 			// GalleryForm
 			// 
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
-			this.ClientSize = new System.Drawing.Size(1000, 676);
+			this.ClientSize = new System.Drawing.Size(968, 676);
 			this.Controls.AddRange(new System.Windows.Forms.Control[] {
 																		  this.tabControlSettings,
 																		  this.ImgManipulation,
