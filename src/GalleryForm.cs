@@ -188,9 +188,11 @@ namespace SlideStudio
 			this.prefForm = new PreferencesForm(this.settings);
 			this.authForm = new AuthorizationForm(this.settings);
 			this.registryForm = new RegistryForm(this.settings);
+			this.tmpInfForm.VisibleChanged += new System.EventHandler(this.HandleDialogHidden);
+			this.prefForm.VisibleChanged += new System.EventHandler(this.HandleDialogHidden);
+			this.registryForm.VisibleChanged += new System.EventHandler(this.HandleDialogHidden);
 
 			this.Text = DocNamePlant.getName() + this.settings.windowEnding;
-			this.RestoreWindowBounds();
 			this.CheckForEmptyGallery();
 			this.settings.ResetDocumentChanged();
 		}
@@ -1277,6 +1279,7 @@ namespace SlideStudio
 			this.Menu = this.mainMenu;
 			this.Name = "GalleryForm";
 			this.Closing += new System.ComponentModel.CancelEventHandler(this.HandleClosing);
+			this.Load += new System.EventHandler(this.RestoreWindowBounds);
 			this.Resize += new System.EventHandler(this.HandleResize);
 			this.Shown += new System.EventHandler(this.HandleShown);
 			this.tabControlSettings.ResumeLayout(false);
@@ -1586,6 +1589,7 @@ namespace SlideStudio
 			}
 			this.tmpInfForm.SelectTemplateDir();
 			this.tmpInfForm.CopyTmpTempToFinal();
+			this.tmpInfForm.UpdateForm(true);
 			this.checkBoxGenerateDetailPages.Checked = true;
 			this.checkBoxGenerateOverviewPages.Checked = true;
 			this.Text = DocNamePlant.getName() + this.settings.windowEnding;
@@ -1719,6 +1723,7 @@ namespace SlideStudio
 				{
 					this.tmpInfForm.SelectTemplateDir(model.TemplateDir);
 					this.tmpInfForm.CopyTmpTempToFinal();
+					this.tmpInfForm.UpdateForm(true);
 				}
 				this.CopyTemplateModelToUI(model.ImageTemplateModel, this.checkBoxGenerateDetailPages, this.detailimgBGColorButton,
 					this.detailimgTextColorButton, this.detailimgLinkColorButton, this.detailimgVLinkColorButton, this.detailimgALinkColorButton);
@@ -1797,7 +1802,10 @@ namespace SlideStudio
 			}
 		}
 
-		private void RestoreWindowBounds()
+		/// <summary>
+		/// Runs on Load, after the form has been scaled to its font, so the stored size is kept.
+		/// </summary>
+		private void RestoreWindowBounds(object sender, System.EventArgs e)
 		{
 			string x = this.ReadRegistryValue(this.settings.regKeyWindowX);
 			string y = this.ReadRegistryValue(this.settings.regKeyWindowY);
@@ -1951,6 +1959,19 @@ namespace SlideStudio
 		#endregion
 
 		#region Dialogs, licence and registration
+
+		/// <summary>
+		/// These dialogs close themselves with Hide, which ends ShowDialog under Windows but not
+		/// under Mono; there the hidden dialog is given its result, so that ShowDialog returns.
+		/// </summary>
+		private void HandleDialogHidden(object sender, System.EventArgs e)
+		{
+			Form dialog = (Form)sender;
+			if (!dialog.Visible && dialog.Modal && dialog.DialogResult == DialogResult.None)
+			{
+				dialog.DialogResult = DialogResult.Cancel;
+			}
+		}
 
 		private void HandlePreferences(object sender, System.EventArgs e)
 		{

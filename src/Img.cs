@@ -738,6 +738,7 @@ namespace SlideStudio
 			// replayed.
 			ApplyRotateFlip(bmap);
 			SetAsPicBox(bmap);
+			actGallerySettings.SetDocumentChanged();
 		}
 
 		/// <summary>
@@ -751,6 +752,7 @@ namespace SlideStudio
 			ApplyFilters(bmap);
 			ApplyRotateFlip(bmap);
 			SetAsPicBox(bmap);
+			actGallerySettings.SetDocumentChanged();
 		}
 
 		/// <summary>
@@ -763,6 +765,7 @@ namespace SlideStudio
 			ApplyFilters(bmap);
 			ApplyRotateFlip(bmap);
 			SetAsPicBox(bmap);
+			actGallerySettings.SetDocumentChanged();
 		}
 
 		private System.Drawing.Size CalcProportionedSize(System.Drawing.Size picSize, System.Drawing.Size targetSize)

@@ -82,7 +82,9 @@ namespace SlideStudio.Tests
 			closing = new CancelEventArgs();
 			TestHelper.Call(form, "HandleClosing", form, closing);
 			Assert.False(closing.Cancel);
-			Assert.Equal(new Rectangle(30, 40, 900, 700), new GalleryForm().Bounds);
+			GalleryForm restarted = new GalleryForm();
+			TestHelper.Click(restarted, "RestoreWindowBounds");
+			Assert.Equal(new Rectangle(30, 40, 900, 700), restarted.Bounds);
 		}
 	}
 }

@@ -24,6 +24,7 @@ namespace SlideStudio.Tests
 		public ArrayList Seen = new ArrayList();
 		private Answer answer;
 		private ArrayList answering = new ArrayList();
+		private Form shown;
 		private Timer timer;
 
 		public DialogWatcher(Answer answer)
@@ -50,10 +51,14 @@ namespace SlideStudio.Tests
 					top = form;
 				}
 			}
-			if (top == null)
+			// A dialog is answered on the tick after it shows: Mono's file dialog can deadlock
+			// when it is closed while still filling its view.
+			if (top == null || top != this.shown)
 			{
+				this.shown = top;
 				return;
 			}
+			this.shown = null;
 			this.answering.Add(top);
 			this.Seen.Add(Describe(top));
 			if (this.answer != null)

@@ -45,6 +45,7 @@ namespace SlideStudio.Tests
 		{
 			string dir = TestHelper.NewFolder();
 			GalleryForm form = TestHelper.NewForm();
+			form.WriteRegistryValue("AddPath", TestHelper.NewFolder());
 			DialogWatcher dialogs = new DialogWatcher(new DialogWatcher.Answer(this.AnswerPage));
 			using (dialogs)
 			{
