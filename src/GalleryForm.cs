@@ -1545,7 +1545,6 @@ namespace SlideStudio
 			this.imgPanel.Controls.Clear();
 			this.settings.imgSel.Clear();
 			this.imgCollection = null;
-			this.ImgManipulation.UpdateControls();
 			this.SetOutputDirectoryLabel("");
 			this.CheckForEmptyGallery();
 		}

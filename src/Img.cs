@@ -258,7 +258,8 @@ namespace SlideStudio
 						break;
 					case KnownEXIFIDCodes.ExposureTime:
 						// The stored fraction is shown in lowest terms, for example 10/1250 as 1/125.
-						long gcd = propItem.ParsedRational.Numerator, rest = propItem.ParsedRational.Denominator;
+						EXIFRational exposure = propItem.ParsedRational;
+						long gcd = exposure.Numerator, rest = exposure.Denominator;
 						while (rest != 0)
 						{
 							long tmp = gcd % rest;
@@ -269,7 +270,7 @@ namespace SlideStudio
 						{
 							gcd = 1;
 						}
-						metaHash.Add("Exposure Time", (propItem.ParsedRational.Numerator / gcd) + "/" + (propItem.ParsedRational.Denominator / gcd));
+						metaHash.Add("Exposure Time", (exposure.Numerator / gcd) + "/" + (exposure.Denominator / gcd));
 						break;
 					case KnownEXIFIDCodes.ExposureProgram:
 						metaHash.Add("Exposure Program", propItem.ParsedRational.ToString());
