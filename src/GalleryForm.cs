@@ -442,7 +442,6 @@ namespace SlideStudio
 			// menuItemRemove
 			// 
 			this.menuItemRemove.Index = 0;
-			this.menuItemRemove.Shortcut = System.Windows.Forms.Shortcut.Del;
 			this.menuItemRemove.Text = "&Remove Images";
 			this.menuItemRemove.Click += new System.EventHandler(this.HandleRemove);
 			// 
@@ -603,7 +602,7 @@ namespace SlideStudio
 			this.picBoxDetail.Location = new System.Drawing.Point(8, 244);
 			this.picBoxDetail.Name = "picBoxDetail";
 			this.picBoxDetail.Size = new System.Drawing.Size(320, 240);
-			this.picBoxDetail.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
+			this.picBoxDetail.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
 			this.picBoxDetail.TabIndex = 1;
 			this.picBoxDetail.TabStop = false;
 			// 

@@ -164,7 +164,7 @@ namespace SlideStudio
 				SetMetaData(propItems);
 
 				picBox = new PictureBox();
-				picBox.SizeMode = PictureBoxSizeMode.StretchImage;
+				picBox.SizeMode = PictureBoxSizeMode.CenterImage;
 				picBox.Location = new Point(x,y); 
 				picBox.Size = new Size(width, height);
 				picBox.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
@@ -176,6 +176,7 @@ namespace SlideStudio
 				picBox.MouseDown += new MouseEventHandler(this.PicBoxMouseDown);
 				picBox.MouseUp += new MouseEventHandler(this.PicBoxMouseUp);
 				picBox.DragOver += new DragEventHandler(this.PicBoxDragOver);
+				picBox.DragEnter += new DragEventHandler(this.PicBoxDragOver);
 				picBox.DragDrop += new DragEventHandler(this.PicBoxDragDrop);
 				picBox.ContextMenu = actGallerySettings.actGalleryForm.contextMenuImg;
 				actGallerySettings.actGalleryForm.imgPanel.Controls.Add(picBox);
@@ -490,7 +491,8 @@ namespace SlideStudio
 			// The panel is scrolled to the origin while the collection is rebuilt. The old offset
 			// is restored afterwards with Y negated, because the getter returns negative values.
 			actGallerySettings.actGalleryForm.imgPanel.AutoScrollPosition = new Point(0, 0);
-			if (e.Data.GetDataPresent(DataFormats.FileDrop))
+			// Mono drops a click without movement with no data.
+			if (e.Data != null && e.Data.GetDataPresent(DataFormats.FileDrop))
 			{
 				dragFiles = (string[])e.Data.GetData(DataFormats.FileDrop);
 				if (actGallerySettings.actGalleryForm.imgCollection == null)
@@ -628,6 +630,9 @@ namespace SlideStudio
 		/// </summary>
 		public void FlipH()
 		{
+			// libgdiplus ignores a flip-only RotateFlip on a bitmap made by new Bitmap(image) or
+			// already drawn from, as bmap and the copies of origBmap are; a fresh Clone flips.
+			bmap = bmap.Clone(new Rectangle(0, 0, bmap.Width, bmap.Height), bmap.PixelFormat);
 			bmap.RotateFlip(RotateFlipType.RotateNoneFlipX);
 			CalcPicBoxDimension();
 			picBox.Image = Resize(bmap, picBoxImageWidth, picBoxImageHeight);
@@ -648,6 +653,7 @@ namespace SlideStudio
 		/// </summary>
 		public void FlipV()
 		{
+			bmap = bmap.Clone(new Rectangle(0, 0, bmap.Width, bmap.Height), bmap.PixelFormat);
 			bmap.RotateFlip(RotateFlipType.RotateNoneFlipY);
 			CalcPicBoxDimension();
 			picBox.Image = Resize(bmap, picBoxImageWidth, picBoxImageHeight);
@@ -733,7 +739,7 @@ namespace SlideStudio
 			brightness = val;
 			// Rebuilding from origBmap keeps filter changes from stacking: each call applies all
 			// current settings once to a fresh copy.
-			bmap = new Bitmap(origBmap);
+			bmap = origBmap.Clone(new Rectangle(0, 0, origBmap.Width, origBmap.Height), origBmap.PixelFormat);
 			ApplyFilters(bmap);
 			// Filters run on the unrotated copy first, then the stored rotation and flips are
 			// replayed.
@@ -749,7 +755,7 @@ namespace SlideStudio
 		public void AdjustContrast(int val)
 		{
 			contrast = val;
-			bmap = new Bitmap(origBmap);
+			bmap = origBmap.Clone(new Rectangle(0, 0, origBmap.Width, origBmap.Height), origBmap.PixelFormat);
 			ApplyFilters(bmap);
 			ApplyRotateFlip(bmap);
 			SetAsPicBox(bmap);
@@ -762,7 +768,7 @@ namespace SlideStudio
 		public void AdjustBW(bool isBW)
 		{
 			bw = isBW;
-			bmap = new Bitmap(origBmap);
+			bmap = origBmap.Clone(new Rectangle(0, 0, origBmap.Width, origBmap.Height), origBmap.PixelFormat);
 			ApplyFilters(bmap);
 			ApplyRotateFlip(bmap);
 			SetAsPicBox(bmap);

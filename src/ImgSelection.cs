@@ -31,9 +31,12 @@ namespace SlideStudio {
             Add(img);
             Mark();
         }
+        /// <summary>
+        /// Adds each image that is not selected yet, so every image is in the selection once.
+        /// </summary>
         public override void AddRange(ICollection col) {
             UnMark();
-            base.AddRange(col);
+            foreach (object o in col) if (!Contains(o)) base.Add(o);
             Mark();
         }
         public override int Add(object o) {

@@ -145,7 +145,7 @@ namespace SlideStudio.UI
 			this.textBoxBrightness.Name = "textBoxBrightness";
 			this.textBoxBrightness.Size = new System.Drawing.Size(40, 20);
 			this.textBoxBrightness.TabIndex = 5;
-			this.textBoxBrightness.Text = "+100";
+			this.textBoxBrightness.Text = "0";
 			this.textBoxBrightness.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
 			// 
 			// groupContrast
@@ -170,7 +170,7 @@ namespace SlideStudio.UI
 			this.textBoxContrast.Name = "textBoxContrast";
 			this.textBoxContrast.Size = new System.Drawing.Size(40, 20);
 			this.textBoxContrast.TabIndex = 4;
-			this.textBoxContrast.Text = "+50";
+			this.textBoxContrast.Text = "0";
 			this.textBoxContrast.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
 			// 
 			// labelContrastMid

@@ -71,6 +71,7 @@ namespace SlideStudio.Tests
 			Assert.Equal("Harbour", camera.ShortText);
 			Assert.Equal("The harbour at dusk.", camera.DetailText);
 			Assert.True(GallerySettingsModel.Instance.GetDocumentChanged());
+			Assert.Equal(Shortcut.None, ((MenuItem)TestHelper.Field(form, "menuItemRemove")).Shortcut);
 			Assert.Contains("Testcam", DialogWatcher.Describe((Control)TestHelper.Field(form, "exifInfo")) + ListItems(form));
 
 			form.FillTabDetail(TestHelper.ImgAt(form, 1));
@@ -101,7 +102,15 @@ namespace SlideStudio.Tests
 
 			selection.SetSingle(TestHelper.ImgAt(form, 0));
 			selection.XAdd(TestHelper.ImgAt(form, 1));
+			selection.AddRange(form.imgCollection.GetRange(TestHelper.ImgAt(form, 0), TestHelper.ImgAt(form, 1)));
+			Assert.Equal(2, selection.Count);
 			TestHelper.ImgAt(form, 3).InsertImgSelectionBefore(selection);
+			Assert.Equal("cabd", TestHelper.Names(form));
+
+			// A click without movement is dropped on its own image with no data under Mono.
+			GallerySettingsModel.Instance.tempSelImg = TestHelper.ImgAt(form, 1);
+			TestHelper.Call(TestHelper.ImgAt(form, 1), "PicBoxDragDrop", null, new DragEventArgs(null, 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move));
+			Assert.Equal(1, selection.Count);
 			Assert.Equal("cabd", TestHelper.Names(form));
 
 			selection.SetSingle(TestHelper.ImgAt(form, 0));
@@ -135,6 +144,15 @@ namespace SlideStudio.Tests
 			GalleryForm form = TestHelper.NewForm();
 			TestHelper.Call(form, "AddFiles", new object[] { new string[] { TestHelper.Picture(dir, "wide.png", 80, 40, ImageFormat.Png) } });
 			Img img = TestHelper.ImgAt(form, 0);
+			TextBox brightnessBox = (TextBox)TestHelper.Field(form.ImgManipulation, "textBoxBrightness");
+			Assert.Equal("0", brightnessBox.Text);
+			Assert.Equal("0", ((TextBox)TestHelper.Field(form.ImgManipulation, "textBoxContrast")).Text);
+
+			// The yellow corner, top left in the file, goes right.
+			TestHelper.Click(form, "HandleFlipH");
+			Assert.True(img.bmap.GetPixel(img.bmap.Width - 1, 0).B < 100);
+			Assert.True(((System.Drawing.Bitmap)img.picBox.Image).GetPixel(img.picBox.Image.Width - 1, 0).B < 100);
+			TestHelper.Click(form, "HandleFlipH");
 
 			TestHelper.Click(form, "HandleRotateCw");
 			Assert.Equal(90, img.Orientation);
@@ -155,6 +173,9 @@ namespace SlideStudio.Tests
 			Assert.Equal(20, img.Contrast);
 			Assert.True(img.bmap.GetPixel(img.bmap.Width - 1, img.bmap.Height - 1).R > before);
 			Assert.True(img.bmap.Height > img.bmap.Width);
+			Assert.Equal("+40", brightnessBox.Text);
+			// Turned 270 and flipped both ways is turned 90: the yellow corner is top right.
+			Assert.True(img.bmap.GetPixel(img.bmap.Width - 1, 0).B < img.bmap.GetPixel(0, img.bmap.Height - 1).B);
 
 			TestHelper.Click(form.ImgManipulation, "HandleBlackWhite");
 			Assert.True(img.BW);
