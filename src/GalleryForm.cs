@@ -7,6 +7,7 @@ using System.Drawing.Drawing2D;
 using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
+using System.Xml;
 using Microsoft.Win32;
 using SlideStudio.Models;
 using SlideStudio.UI;
@@ -143,7 +144,7 @@ namespace SlideStudio
 		public System.Windows.Forms.Label overviewVLinkColorLabel;
 		public System.Windows.Forms.Button overviewALinkColorButton;
 		public System.Windows.Forms.Label overviewALinkColorLabel;
-		private System.Windows.Forms.CheckBox checkBoxGenerateOverviewPages;
+		public System.Windows.Forms.CheckBox checkBoxGenerateOverviewPages;
 		public System.Windows.Forms.CheckBox checkBoxGenerateIndex;
 		private System.Windows.Forms.Label labelOutputCaption;
 		private System.Windows.Forms.Label labelOutputDirectory;
@@ -168,10 +169,10 @@ namespace SlideStudio
 		/// </summary>
 		public GalleryForm()
 		{
-			InitializeComponent();
-
 			this.settings = new GallerySettings(this);
 			GallerySettingsModel.Instance = this.settings;
+			InitializeComponent();
+
 			this.settings.executablePath = Path.GetDirectoryName(typeof(GalleryForm).Assembly.Location);
 
 			this.thumbnailQualityUC.DocumentType = DocType.SSG;
@@ -1426,7 +1427,6 @@ namespace SlideStudio
 			this.imgCollection.RemoveSelection(this.settings.imgSel);
 			this.settings.imgSel.Clear();
 			this.imgCollection.ResetActiveImg();
-			this.picBoxDetail.Image = null;
 			this.settings.SetDocumentChanged();
 			this.CheckForEmptyGallery();
 		}
@@ -1613,7 +1613,16 @@ namespace SlideStudio
 		private void OpenGallery(string fileName)
 		{
 			this.ClearGallery();
-			new SSGDocumentModelReader(fileName);
+			try
+			{
+				new SSGDocumentModelReader(fileName);
+			}
+			catch (XmlException)
+			{
+				MessageBox.Show("SlideStudio could not open " + fileName + ". It is not a gallery.", "SlideStudio");
+				this.HandleNew(null, null);
+				return;
+			}
 			this.imgCollection = SSGDocumentModel.Instance.ImgCol;
 			this.imgCollection.SetSsgPath(fileName);
 			this.CopyDocumentModelToUI(DocType.SSG);

@@ -372,6 +372,7 @@ namespace SlideStudio
 		public void ResetActiveImg()
 		{
 			this.activeImg = null;
+			this.actGallerySettings.actGalleryForm.picBoxDetail.Image = null;
 			this.actGallerySettings.actGalleryForm.ImgManipulation.UpdateControls();
 			this.actGallerySettings.actGalleryForm.ResetTabDetail();
 		}
@@ -1155,11 +1156,12 @@ namespace SlideStudio
 					workTemp.RenderToFile(this.webFolderName + 
 						this.actGallerySettings.detailIndicator + j + 
 						".html", this.actGallerySettings.htmlFirstLine);
-					// A detail page becomes the index only when there is no thumbnail template, so
+					// A detail page becomes the index only when no overview page is generated, so
 					// an index is never written twice.
 					if (j == 1 && actGallerySettings.actGalleryForm.
 						checkBoxGenerateIndex.Checked &&
-						this.actGallerySettings.thumbnailsTemp == null)
+						(this.actGallerySettings.thumbnailsTemp == null ||
+						!actGallerySettings.actGalleryForm.checkBoxGenerateOverviewPages.Checked))
 					{
 						workTemp.RenderToFile(this.webFolderName + 
 							this.actGallerySettings.indexIndicator,

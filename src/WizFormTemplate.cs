@@ -288,6 +288,7 @@ namespace SlideStudio
 				// 
 				// comboBoxTemplate
 				// 
+				this.comboBoxTemplate.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 				this.comboBoxTemplate.Location = new System.Drawing.Point(16, 80);
 				this.comboBoxTemplate.Name = "comboBoxTemplate";
 				this.comboBoxTemplate.Size = new System.Drawing.Size(168, 21);

@@ -153,6 +153,7 @@ namespace SlideStudio
 				// adjust the settings
 				SetSize();
 				actGallerySettings.actGalleryForm.checkBoxGenerateIndex.Checked = true;
+				actGallerySettings.SetDocumentChanged();
 
 				// start generating
 				actGallerySettings.actGalleryForm.HandleGenerateViewWebpages(null, null);

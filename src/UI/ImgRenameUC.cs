@@ -174,6 +174,7 @@ namespace SlideStudio.UI
 				BaseDocumentModel docMod = GetDocModel();
 				if (imgType==ImageType.Thumbnail) docMod.ThumbnailRenameMethod = RenameMethod.OriginalName;
 				if (imgType==ImageType.Image) docMod.ImageRenameMethod = RenameMethod.OriginalName;
+				if (docType==DocType.SSG) GallerySettingsModel.Instance.SetDocumentChanged();
 			}
 		}
 
@@ -184,6 +185,7 @@ namespace SlideStudio.UI
 				BaseDocumentModel docMod = GetDocModel();
 				if (imgType==ImageType.Thumbnail) docMod.ThumbnailRenameMethod = RenameMethod.Number;
 				if (imgType==ImageType.Image) docMod.ImageRenameMethod = RenameMethod.Number;
+				if (docType==DocType.SSG) GallerySettingsModel.Instance.SetDocumentChanged();
 			}
 		}
 
@@ -194,6 +196,7 @@ namespace SlideStudio.UI
 				BaseDocumentModel docMod = GetDocModel();
 				if (imgType==ImageType.Thumbnail) docMod.ThumbnailRenameMethod = RenameMethod.Guid;
 				if (imgType==ImageType.Image) docMod.ImageRenameMethod = RenameMethod.Guid;
+				if (docType==DocType.SSG) GallerySettingsModel.Instance.SetDocumentChanged();
 			}
 		}
 
@@ -204,6 +207,7 @@ namespace SlideStudio.UI
 				BaseDocumentModel docMod = GetDocModel();
 				if (imgType==ImageType.Thumbnail) docMod.ThumbnailNumberPrefix = textBoxPrefix.Text;
 				if (imgType==ImageType.Image) docMod.ImageNumberPrefix = textBoxPrefix.Text;
+				if (docType==DocType.SSG) GallerySettingsModel.Instance.SetDocumentChanged();
 			}
 		}
 		#endregion

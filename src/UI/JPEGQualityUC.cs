@@ -196,6 +196,9 @@ namespace SlideStudio.UI
 
 				if (this.qualityType == ImageType.Image)
 					tmpModel.ImageQuality = trackBarJPEGQuality.Value;
+
+				if (this.docType == DocType.SSG)
+					GallerySettingsModel.Instance.SetDocumentChanged();
 			}
 		}
 

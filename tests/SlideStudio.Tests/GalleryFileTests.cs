@@ -45,8 +45,21 @@ namespace SlideStudio.Tests
 			Assert.Equal("orange", form.activeTemplateLabel.Text);
 			Assert.Equal(0, form.imgPanel.Controls.Count);
 
+			string bogus = Path.Combine(dir, "bogus.ssg");
+			File.WriteAllText(bogus, "no gallery");
+			DialogWatcher dialogs = new DialogWatcher(null);
+			using (dialogs)
+			{
+				TestHelper.Call(form, "OpenGallery", bogus);
+			}
+			Assert.Contains(bogus, dialogs.All);
+			Assert.True(form.ImgCollectionIsEmpty());
+			Assert.StartsWith("Document", form.Text);
+
 			TestHelper.Call(form, "OpenGallery", path);
 			Assert.Equal("abc", TestHelper.Names(form));
+			Assert.Null(form.imgCollection.ActiveImg);
+			Assert.Null(form.picBoxDetail.Image);
 			Assert.Equal(90, TestHelper.ImgAt(form, 0).Orientation);
 			Assert.Equal(30, TestHelper.ImgAt(form, 1).Brightness);
 			Assert.Equal("Detail <b>", TestHelper.ImgAt(form, 2).DetailText);
@@ -60,6 +73,12 @@ namespace SlideStudio.Tests
 			Assert.Equal(Path.Combine(dir, "holiday") + Path.DirectorySeparatorChar, form.imgCollection.WebFolderName);
 			Assert.Equal("holiday.ssg - SlideStudio", form.Text);
 			Assert.False(GallerySettingsModel.Instance.GetDocumentChanged());
+
+			((TrackBar)TestHelper.Field(TestHelper.Field(form, "imageQualityUC"), "trackBarJPEGQuality")).Value = 40;
+			Assert.True(GallerySettingsModel.Instance.GetDocumentChanged());
+			GallerySettingsModel.Instance.ResetDocumentChanged();
+			((RadioButton)TestHelper.Field(TestHelper.Field(form, "thumbnailsRenameUC"), "radioGuid")).Checked = true;
+			Assert.True(GallerySettingsModel.Instance.GetDocumentChanged());
 		}
 
 		[Fact]

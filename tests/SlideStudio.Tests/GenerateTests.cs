@@ -90,6 +90,21 @@ namespace SlideStudio.Tests
 		}
 
 		[Fact]
+		public void WithoutOverviewPagesTheFirstDetailPageIsTheIndex()
+		{
+			string dir = TestHelper.NewFolder();
+			string web = Path.Combine(dir, "web");
+			GalleryForm form = GalleryToGenerate(dir, web);
+			form.checkBoxGenerateOverviewPages.Checked = false;
+			using (new DialogWatcher(null))
+			{
+				form.HandleGenerateViewWebpages(null, EventArgs.Empty);
+			}
+			Assert.False(File.Exists(Path.Combine(web, "thumbnails1.html")));
+			Assert.Equal(File.ReadAllText(Path.Combine(web, "images1.html")), File.ReadAllText(Path.Combine(web, "index.html")));
+		}
+
+		[Fact]
 		public void ABadSizeGivesItsMessageAndWritesNothing()
 		{
 			string dir = TestHelper.NewFolder();

@@ -80,6 +80,14 @@ namespace SlideStudio.Tests
 				Assert.Equal(new Size(420, 560), image.Size);
 			}
 			Assert.Contains("bgcolor=#FFF0F5", File.ReadAllText(Path.Combine(web, "index.html")));
+
+			// What the wizard applies counts as a change, even where it was set before.
+			SlideStudio.Models.GallerySettingsModel.Instance.ResetDocumentChanged();
+			using (dialogs = new DialogWatcher(new DialogWatcher.Answer(this.AnswerPage)))
+			{
+				TestHelper.Click(form, "HandleWizard");
+			}
+			Assert.True(SlideStudio.Models.GallerySettingsModel.Instance.GetDocumentChanged());
 		}
 	}
 }
