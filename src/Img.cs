@@ -637,7 +637,13 @@ namespace SlideStudio
 			CalcPicBoxDimension();
 			picBox.Image = Resize(bmap, picBoxImageWidth, picBoxImageHeight);
 			SetAsDetailPicBox();
-			if (hFlip == true)
+			// On a turned picture a horizontal flip is a vertical flip of the upright one, which
+			// ApplyRotateFlip flips before it turns.
+			if (orientation == 90 || orientation == 270)
+			{
+				vFlip = !vFlip;
+			}
+			else if (hFlip == true)
 			{
 				hFlip = false;
 			}
@@ -658,7 +664,11 @@ namespace SlideStudio
 			CalcPicBoxDimension();
 			picBox.Image = Resize(bmap, picBoxImageWidth, picBoxImageHeight);
 			SetAsDetailPicBox();
-			if (vFlip == true)
+			if (orientation == 90 || orientation == 270)
+			{
+				hFlip = !hFlip;
+			}
+			else if (vFlip == true)
 			{
 				vFlip = false;
 			}

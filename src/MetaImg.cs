@@ -48,6 +48,10 @@ namespace SlideStudio {
         public void Apply(ImgCollection imgCol) {
             Img img=imgCol.GetImg(fileName);
             if (img!=null) {
+                // The flips come before the rotation, as ApplyRotateFlip applies the saved flags.
+                // Applying them after it would give a different result for 90 and 270.
+                if (hFlip) img.FlipH();
+                if (vFlip) img.FlipV();
                 switch (orientation) {
                     case 90:
                         img.RotateCw();
@@ -62,10 +66,6 @@ namespace SlideStudio {
                         img.RotateCw();
                         break;
                 }
-                // The flips come after the rotation. Applying them before it would give a
-                // different result for 90 and 270.
-                if (hFlip) img.FlipH();
-                if (vFlip) img.FlipV();
                 // Brightness, black-and-white and contrast are always passed on, even at their
                 // defaults of 0 and false.
                 img.AdjustBrightness(brightness);

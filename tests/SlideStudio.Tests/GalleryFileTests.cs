@@ -20,6 +20,7 @@ namespace SlideStudio.Tests
 				TestHelper.Picture(dir, "a.png", 40, 30, ImageFormat.Png), TestHelper.Picture(dir, "b.png", 40, 30, ImageFormat.Png),
 				TestHelper.Picture(dir, "c.png", 40, 30, ImageFormat.Png) } });
 			TestHelper.ImgAt(form, 0).RotateCw();
+			TestHelper.ImgAt(form, 0).FlipH();
 			TestHelper.ImgAt(form, 1).AdjustBrightness(30);
 			TestHelper.ImgAt(form, 2).ShortText = "Short";
 			TestHelper.ImgAt(form, 2).DetailText = "Detail <b>";
@@ -61,6 +62,8 @@ namespace SlideStudio.Tests
 			Assert.Null(form.imgCollection.ActiveImg);
 			Assert.Null(form.picBoxDetail.Image);
 			Assert.Equal(90, TestHelper.ImgAt(form, 0).Orientation);
+			// Turned clockwise, the yellow corner went top right; the flip put it back top left.
+			Assert.True(TestHelper.ImgAt(form, 0).bmap.GetPixel(0, 0).B < 100);
 			Assert.Equal(30, TestHelper.ImgAt(form, 1).Brightness);
 			Assert.Equal("Detail <b>", TestHelper.ImgAt(form, 2).DetailText);
 			Assert.Equal("Short", TestHelper.ImgAt(form, 2).ShortText);

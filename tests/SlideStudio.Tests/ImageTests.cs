@@ -161,17 +161,19 @@ namespace SlideStudio.Tests
 			TestHelper.Click(form, "HandleRotateCcw");
 			TestHelper.Click(form, "HandleRotateCcw");
 			Assert.Equal(270, img.Orientation);
+			// Turned 270 the yellow corner is bottom left; the flip puts it bottom right, and an effect keeps it there.
 			TestHelper.Click(form, "HandleFlipH");
+			int before = img.bmap.GetPixel(0, 0).R;
+			((TrackBar)TestHelper.Field(form.ImgManipulation, "trackBarBrightness")).Value = 40;
+			Assert.True(img.bmap.GetPixel(img.bmap.Width - 1, img.bmap.Height - 1).B < 100);
+			Assert.True(img.bmap.GetPixel(0, 0).R > before);
 			TestHelper.Click(form, "HandleFlipV");
 			Assert.True(img.HFlip);
 			Assert.True(img.VFlip);
 
-			int before = img.bmap.GetPixel(img.bmap.Width - 1, img.bmap.Height - 1).R;
-			((TrackBar)TestHelper.Field(form.ImgManipulation, "trackBarBrightness")).Value = 40;
 			((TrackBar)TestHelper.Field(form.ImgManipulation, "trackBarContrast")).Value = 20;
 			Assert.Equal(40, img.Brightness);
 			Assert.Equal(20, img.Contrast);
-			Assert.True(img.bmap.GetPixel(img.bmap.Width - 1, img.bmap.Height - 1).R > before);
 			Assert.True(img.bmap.Height > img.bmap.Width);
 			Assert.Equal("+40", brightnessBox.Text);
 			// Turned 270 and flipped both ways is turned 90: the yellow corner is top right.
