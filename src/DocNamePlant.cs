@@ -31,8 +31,8 @@ namespace SlideStudio {
 		private static int ReadNum()
 		{
 			int iTmp=1;
-            // Opened writable under LocalMachine, which can fail without elevated rights.
-            RegistryKey regpLocm = Registry.LocalMachine.OpenSubKey(regKeyRoot,true);
+            // Opened for reading only, which needs no elevated rights under LocalMachine.
+            RegistryKey regpLocm = Registry.LocalMachine.OpenSubKey(regKeyRoot);
             if(regpLocm != null)
 			{
 				try
@@ -42,6 +42,7 @@ namespace SlideStudio {
 				catch
 				{
 				}
+				regpLocm.Close();
             }
 			return iTmp;
 		}
@@ -54,6 +55,7 @@ namespace SlideStudio {
                 regpLocm = Registry.LocalMachine.CreateSubKey(regKeyRoot);
             }
 			regpLocm.SetValue(regKeyNum , num);
+			regpLocm.Close();
 		}
 
 
@@ -86,7 +88,18 @@ namespace SlideStudio {
 				iNum= ReadNum() + 1 ;
 			}
 
-			WriteNum(iNum);
+			// Without the rights to write under LocalMachine the number is not stored, and the
+			// name is made all the same.
+			try
+			{
+				WriteNum(iNum);
+			}
+			catch (System.Security.SecurityException)
+			{
+			}
+			catch (UnauthorizedAccessException)
+			{
+			}
 
 			fileName = docPrefix + iNum.ToString() + docSuffix;
 	

@@ -106,8 +106,8 @@ namespace SlideStudio
 			fileName = Path.GetFileName(bmapFileName);
 			imgGuid = Guid.NewGuid();
 
-			// Any exception while loading is swallowed, so fields assigned after the failing step
-			// keep their defaults and no picture box is added to the panel.
+			// A file that fails to load, even part way, leaves bmap null, which AddImgs reports
+			// as a file that could not be opened.
 			try 
 			{
 				fullBmap = new Bitmap(bmapFileName);
@@ -203,6 +203,7 @@ namespace SlideStudio
 			}
 			catch
 			{
+				bmap = null;
 			}
 		}
 
@@ -243,19 +244,19 @@ namespace SlideStudio
 				switch (propItem.EXIFCode)
 				{
 					case KnownEXIFIDCodes.DateTime:
-						// Hashtable.Add throws on a duplicate key, so a tag that occurs twice in
-						// the file makes this method throw.
-						metaHash.Add("Date", propItem.ParsedDate.Date.ToLongDateString());
-						metaHash.Add("Time", propItem.ParsedDate.TimeOfDay.ToString());
+						// A tag can occur twice, as in the thumbnail's block of a camera file; the
+						// entries are set, not added, so the last one stands.
+						metaHash["Date"] = propItem.ParsedDate.Date.ToLongDateString();
+						metaHash["Time"] = propItem.ParsedDate.TimeOfDay.ToString();
 						break;
 					case KnownEXIFIDCodes.FNumber:
-						metaHash.Add("FNumber", propItem.ParsedRational + "");
+						metaHash["FNumber"] = propItem.ParsedRational + "";
 						break;
 					case KnownEXIFIDCodes.Manufacturer:
-						metaHash.Add("Manufacturer", propItem.ParsedString);
+						metaHash["Manufacturer"] = propItem.ParsedString;
 						break;
 					case KnownEXIFIDCodes.Model:
-						metaHash.Add("Model", propItem.ParsedString);
+						metaHash["Model"] = propItem.ParsedString;
 						break;
 					case KnownEXIFIDCodes.ExposureTime:
 						// The stored fraction is shown in lowest terms, for example 10/1250 as 1/125.
@@ -271,22 +272,22 @@ namespace SlideStudio
 						{
 							gcd = 1;
 						}
-						metaHash.Add("Exposure Time", (exposure.Numerator / gcd) + "/" + (exposure.Denominator / gcd));
+						metaHash["Exposure Time"] = (exposure.Numerator / gcd) + "/" + (exposure.Denominator / gcd);
 						break;
 					case KnownEXIFIDCodes.ExposureProgram:
-						metaHash.Add("Exposure Program", propItem.ParsedRational.ToString());
+						metaHash["Exposure Program"] = propItem.ParsedRational.ToString();
 						break;
 					case KnownEXIFIDCodes.MaxApertureValue:
-						metaHash.Add("Maximum Aperture", propItem.ParsedRational.ToString());
+						metaHash["Maximum Aperture"] = propItem.ParsedRational.ToString();
 						break;
 					case KnownEXIFIDCodes.FocalLength:
-						metaHash.Add("Focal Length", propItem.ParsedRational.ToString());
+						metaHash["Focal Length"] = propItem.ParsedRational.ToString();
 						break;
 					case KnownEXIFIDCodes.ISOSpeedRatings:
-						metaHash.Add("ISO", propItem.ParsedRational.Numerator.ToString());
+						metaHash["ISO"] = propItem.ParsedRational.Numerator.ToString();
 						break;
 					case KnownEXIFIDCodes.ImageDescription:
-						metaHash.Add("Description", propItem.ParsedString);
+						metaHash["Description"] = propItem.ParsedString;
 						break;
 					case KnownEXIFIDCodes.Orientation:
 						// This branch adds no display entry; it only stores the orientation for
@@ -313,12 +314,14 @@ namespace SlideStudio
 		public Bitmap Resize(Bitmap bmap, int newWidth, int newHeight)
 		{
 			// The result comes from GetThumbnailImage at exactly newWidth by newHeight. The
-			// interpolation mode set on g affects only the copy made here.
+			// interpolation mode set on g affects only the copy made here, which is then released.
 			Bitmap newBmap = new Bitmap(bmap);
 			Graphics g = Graphics.FromImage(newBmap);
 			g.InterpolationMode = actGallerySettings.actGalleryForm.GetInterpolationMode();
-			newBmap = (Bitmap) newBmap.GetThumbnailImage(newWidth, newHeight, null, IntPtr.Zero);
-			return newBmap;
+			Bitmap resizedBmap = (Bitmap) newBmap.GetThumbnailImage(newWidth, newHeight, null, IntPtr.Zero);
+			g.Dispose();
+			newBmap.Dispose();
+			return resizedBmap;
 		}
 
 		private void CalculateDiskUsage (string fileName)
@@ -489,7 +492,7 @@ namespace SlideStudio
 			string[] dragFiles;
 			System.Drawing.Point imgPanelScrollPoint = actGallerySettings.actGalleryForm.imgPanel.AutoScrollPosition;
 			// The panel is scrolled to the origin while the collection is rebuilt. The old offset
-			// is restored afterwards with Y negated, because the getter returns negative values.
+			// is restored afterwards negated, because the getter returns negative values.
 			actGallerySettings.actGalleryForm.imgPanel.AutoScrollPosition = new Point(0, 0);
 			// Mono drops a click without movement with no data.
 			if (e.Data != null && e.Data.GetDataPresent(DataFormats.FileDrop))
@@ -521,7 +524,7 @@ namespace SlideStudio
 				}
 			}
 			actGallerySettings.mouseDownFlag = false;
-			actGallerySettings.actGalleryForm.imgPanel.AutoScrollPosition = new Point(imgPanelScrollPoint.X, -imgPanelScrollPoint.Y);
+			actGallerySettings.actGalleryForm.imgPanel.AutoScrollPosition = new Point(-imgPanelScrollPoint.X, -imgPanelScrollPoint.Y);
 			actGallerySettings.actGalleryForm.imgPanel.ResumeLayout(true);
 			actGallerySettings.actGalleryForm.Cursor = Cursors.Default;
 
@@ -929,6 +932,10 @@ namespace SlideStudio
 			}
 
 			//memory cleanup
+			if (resizeFlag)
+			{
+				saveBmap.Dispose();
+			}
 			fullBmap.Dispose();
 			GC.Collect();
 		}

@@ -1182,13 +1182,13 @@ namespace SlideStudio
 		/// <param name="y">the top border of the paint</param>
 		public void Paint(Graphics g, int x, int y)
 		{
-			int actX = 0;
+			int actX = x;
 			counter = 0; 
 			while (counter < this.imgs.Count)
 			{
 				this.actImg = (Img)imgs[counter];
 				//paint picture
-				this.actImg.Paint(g, actX, 250, 100, 100);
+				this.actImg.Paint(g, actX, y, 100, 100);
 				//paint following pictures
 				actX += 100;
 				counter++;

@@ -34,11 +34,10 @@ namespace SlideStudio {
             RenderedText=RawText;
             if (KeyList==null) return;
             for (int i=0; i<this.KeyList.Length; i++) {
-                // The key is inserted into the pattern without escaping, so regex metacharacters
-                // in a key change what matches. The value is also a replacement pattern, which
-                // means "$" in it is treated specially. Each pass works on the previous pass's
-                // output, so a value that contains ^other^ can itself be replaced by a later key.
-                RenderedText=System.Text.RegularExpressions.Regex.Replace(RenderedText,"\\^"+KeyList[i]+"\\^",(string)ReplArgs[KeyList[i]]);
+                // Key and value are taken as plain text, so a "$" in a caption stays as it is.
+                // Each pass works on the previous pass's output, so a value that contains ^other^
+                // can itself be replaced by a later key.
+                RenderedText=RenderedText.Replace("^"+KeyList[i]+"^",(string)ReplArgs[KeyList[i]]);
             }
         }
         public void RenderToFile(string fileName) {
@@ -62,11 +61,10 @@ namespace SlideStudio {
         /// <summary>
         /// Text between pairs of '^' is taken as variable names, found in the odd positions after
         /// the split. For example, "a^x^b^y=3^c" gives x and y=3. Duplicates are dropped while
-        /// first-seen order is kept. Text that starts with '^' gives null rather than an empty
-        /// list.
+        /// first-seen order is kept. Text that starts with '^' splits the same way, behind an
+        /// empty first part.
         /// </summary>
         private ArrayList BuildUniVarList(string input) {
-            if (input.StartsWith("^")) return null;
             string[] splitted=input.Split(new char[]{'^'});
             int i, j;
             ArrayList uniVars=new ArrayList();

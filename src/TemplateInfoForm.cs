@@ -602,7 +602,7 @@ namespace SlideStudio
 					}
 
 					// LOAD THUMBNAIL TEMPLATE DEFAULTS
-					if (f.Name.Equals(actGallerySettings.defaultThumbnailTempFile))
+					if (f.Name.ToUpper().Equals(actGallerySettings.defaultThumbnailTempFile.ToUpper()))
 					{
 						foundATemplate = true;
 						overviewGroupBox.Enabled = true;
@@ -692,7 +692,6 @@ namespace SlideStudio
 						{
 							gf.overviewDescLabel.Show();
 						}
-						actGallerySettings.actGalleryForm.overviewDescLabel.Show();
 					}
 					if (f.Name.Equals(actGallerySettings.defaultThumbnailImageFile))
 					{
@@ -709,8 +708,7 @@ namespace SlideStudio
 					MessageBox.Show("No valid Template found in:\n" + tplDirPath + "\nAdd templates in this location or reinstall SlideStudio to fix this problem. ",  
 						actGallerySettings.defaultDetailTempFile + " or " + actGallerySettings.defaultThumbnailTempFile + ".");
 					// If the selected folder holds neither template file, the user is told and the
-					// whole process is ended at once; nothing after this line runs.
-					System.Diagnostics.Process.GetCurrentProcess().Kill();
+					// program goes on, so another template can be chosen.
 				}
 			}
 			catch {}

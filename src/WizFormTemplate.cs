@@ -80,8 +80,12 @@ namespace SlideStudio
 
 		private void FillForm(string tmpl)
 		{
-			// FillForm does not clear previous labels or pictures, so a file missing from the
-			// newly selected template leaves the preview of the last template on screen.
+			// The previous template's texts and pictures are hidden first, so a file missing from
+			// the newly selected template leaves its part of the preview empty.
+			detailimgDescLabel.Hide();
+			detailimgPicBox.Hide();
+			overviewDescLabel.Hide();
+			overviewPicBox.Hide();
 			string tpDir = actGallerySettings.GetTemplateDirPath() + Path.DirectorySeparatorChar + tmpl;
 			// Any failure while reading the folder or loading a file is swallowed, leaving the
 			// form partly filled rather than stopping the wizard.

@@ -43,10 +43,29 @@ namespace SlideStudio.Tests
 		{
 			string dir = TestHelper.NewFolder();
 			string web = Path.Combine(dir, "web");
-			GalleryForm form = GalleryToGenerate(dir, web);
+			// A template folder without template files is listed; choosing it is reported and
+			// the program goes on.
+			string noTemplate = Path.Combine(Path.Combine(Path.GetDirectoryName(TestHelper.PrefPath()), "templates"), "notemplate");
+			Directory.CreateDirectory(noTemplate);
+			GalleryForm form;
+			DialogWatcher dialogs = new DialogWatcher(null);
+			try
+			{
+				form = GalleryToGenerate(dir, web);
+				using (dialogs)
+				{
+					form.tmpInfForm.SelectTemplateDir("notemplate");
+				}
+				form.tmpInfForm.SelectTemplateDir("safari");
+			}
+			finally
+			{
+				Directory.Delete(noTemplate);
+			}
+			Assert.Contains("No valid Template found in:\n" + noTemplate, dialogs.All);
 			Assert.Equal("safari", form.activeTemplateLabel.Text);
 			Assert.Equal(Color.FromArgb(0xf4, 0xe4, 0xc1).ToArgb(), form.detailimgBGColorButton.BackColor.ToArgb());
-			DialogWatcher dialogs = new DialogWatcher(null);
+			dialogs = new DialogWatcher(null);
 			using (dialogs)
 			{
 				form.HandleGenerateViewWebpages(null, EventArgs.Empty);

@@ -16,6 +16,7 @@ namespace SlideStudio.Tests
 			string dir = TestHelper.NewFolder();
 			string camera = TestHelper.DataFile(dir, "camera.jpg");
 			string rotated = TestHelper.DataFile(dir, "rotated.jpg");
+			string thumbnail = TestHelper.DataFile(dir, "thumbnail.jpg");
 			string png = TestHelper.Picture(dir, "picture.png", 60, 80, ImageFormat.Png);
 			string notes = Path.Combine(dir, "notes.txt");
 			File.WriteAllText(notes, "no image");
@@ -23,7 +24,7 @@ namespace SlideStudio.Tests
 			DialogWatcher dialogs = new DialogWatcher(null);
 			using (dialogs)
 			{
-				TestHelper.Call(form, "AddFiles", new object[] { new string[] { camera, rotated, png, notes } });
+				TestHelper.Call(form, "AddFiles", new object[] { new string[] { camera, rotated, thumbnail, png, notes } });
 				TestHelper.Call(form, "AddFiles", new object[] { new string[] { camera } });
 			}
 			Assert.Equal(2, dialogs.Seen.Count);
@@ -31,7 +32,8 @@ namespace SlideStudio.Tests
 			Assert.Contains(notes, (string)dialogs.Seen[0]);
 			Assert.Contains("already in the Gallery", (string)dialogs.Seen[1]);
 			Assert.Contains(camera, (string)dialogs.Seen[1]);
-			Assert.Equal("camerarotatedpicture", TestHelper.Names(form));
+			Assert.Equal("camerarotatedthumbnailpicture", TestHelper.Names(form));
+			Assert.Equal("Thumbcam", TestHelper.ImgAt(form, 2).GetMetaHash()["Manufacturer"]);
 			Assert.Same(form.imgCollection, SSGDocumentModel.Instance.ImgCol);
 			Img turned = TestHelper.ImgAt(form, 1);
 			Assert.Equal(90, turned.Orientation);

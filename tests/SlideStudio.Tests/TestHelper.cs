@@ -141,7 +141,8 @@ namespace SlideStudio.Tests
 
 		/// <summary>
 		/// Copies a file of Data/ into dir: camera.jpg carries camera EXIF in Intel byte order,
-		/// rotated.jpg EXIF orientation 6.
+		/// rotated.jpg EXIF orientation 6, thumbnail.jpg an EXIF thumbnail whose block repeats
+		/// the make, date and orientation.
 		/// </summary>
 		public static string DataFile(string dir, string name)
 		{
