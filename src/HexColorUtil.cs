@@ -22,40 +22,40 @@ namespace SlideStudio {
 		public static int HexToInt(string hexstr) {
 			// Upper-casing first lets lowercase digits use the 'A'-'F' branch.
 			hexstr = hexstr.ToUpper();
-			int device = 0;
+			int result = 0;
 			char[] strChar = hexstr.ToCharArray();
 			for(int i=strChar.Length-1;i>=0;i--) {
 				if((strChar[i]>='0') && (strChar[i]<='9')) {
 					// Subtracting 48 turns '0'-'9' into 0-9, and 55 turns 'A' into 10. For
 					// example, "1F" gives 1*16 + 15 = 31.
-					device+=((int)(strChar[i]-48))*(int)(System.Math.Pow(16.0,(double)(strChar.Length-1-i)));
+					result+=(strChar[i]-48)*(int)(System.Math.Pow(16.0,strChar.Length-1-i));
 				} else if((strChar[i]>='A') && (strChar[i]<='F')) {
-					device+=((int)(strChar[i]-55))*(int)Math.Pow(16.0,(double)(strChar.Length-1-i));
+					result+=(strChar[i]-55)*(int)Math.Pow(16.0,strChar.Length-1-i);
 				} else {
 					// Any non-hex character makes the whole result 0, not just that digit.
-					device = 0;
+					result = 0;
 					break;
 				}
 			}
-			return device;
+			return result;
 		}
 		
 		// Converts a single decimal value to a hex value
 		public static string IntToHex(int hexint) {
 			int n=1;
-			int device;
+			int digit;
 			string rString="";
 			// Digits come out least significant first. For example, 255 gives 'F' and then 'F',
 			// and 0 gives "0".
 			for(;(hexint+15)>System.Math.Pow(16,n-1);n++) {
-				device=(int)(hexint%Math.Pow((double)16,n));
-				device=(int)(device/System.Math.Pow(16,(double)(n-1)));
-				if(device<=9) {
-					rString+=(char)(device+48);
+				digit=(int)(hexint%Math.Pow(16,n));
+				digit=(int)(digit/System.Math.Pow(16,n-1));
+				if(digit<=9) {
+					rString+=(char)(digit+48);
 				} else {
-					rString+=(char)(device+55);
+					rString+=(char)(digit+55);
 				}
-				hexint-=device;
+				hexint-=digit;
 			}
 			return ReverseString(rString);
 		}
