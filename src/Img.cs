@@ -118,24 +118,23 @@ namespace SlideStudio
 				{
 					// Only these EXIF tags are kept; they are the ones SetMetaData turns into
 					// display entries or uses for orientation.
-					if (propItem.Id == 306 || 
-						propItem.Id == 33437 || 
-						propItem.Id == 271 ||
-						propItem.Id == 272 ||
-						propItem.Id == 33434 ||
-						propItem.Id == 34850 ||
-						propItem.Id == 37381 ||
-						propItem.Id == 37386 ||
-						propItem.Id == 34855 ||
-						propItem.Id == 270 ||
-						propItem.Id == 37381 ||
-						propItem.Id == 274)
+					if (propItem.Id == (int)KnownEXIFIDCodes.DateTime || 
+						propItem.Id == (int)KnownEXIFIDCodes.FNumber || 
+						propItem.Id == (int)KnownEXIFIDCodes.Manufacturer ||
+						propItem.Id == (int)KnownEXIFIDCodes.Model ||
+						propItem.Id == (int)KnownEXIFIDCodes.ExposureTime ||
+						propItem.Id == (int)KnownEXIFIDCodes.ExposureProgram ||
+						propItem.Id == (int)KnownEXIFIDCodes.MaxApertureValue ||
+						propItem.Id == (int)KnownEXIFIDCodes.FocalLength ||
+						propItem.Id == (int)KnownEXIFIDCodes.ISOSpeedRatings ||
+						propItem.Id == (int)KnownEXIFIDCodes.ImageDescription ||
+						propItem.Id == (int)KnownEXIFIDCodes.Orientation)
 					{
 						item = new EXIFPropertyItem(propItem);
 						propList.Add(item);
 					}
 				}
-				propItems = new EXIFPropertyItem[(uint)propList.Count];
+				propItems = new EXIFPropertyItem[propList.Count];
 				if (propList.Count > 0)
 				{
 					propList.CopyTo(propItems);
@@ -874,7 +873,7 @@ namespace SlideStudio
 
 			if (fileSuffix.ToLower() == ".jpg")
 			{
-				ImageCodecInfo jgpEncoderInfo = null;
+				ImageCodecInfo jpegEncoderInfo = null;
 				ImageCodecInfo[] codecInfo = ImageCodecInfo.GetImageEncoders();
 				foreach (ImageCodecInfo codec in codecInfo)
 				{
@@ -882,7 +881,7 @@ namespace SlideStudio
 					// Thumbnails and full images use separate quality settings.
 					if (codec.FormatDescription == "JPEG")
 					{
-						jgpEncoderInfo = codec;
+						jpegEncoderInfo = codec;
 					}
 				}
 				EncoderParameters encoderParam = new EncoderParameters(1);
@@ -910,7 +909,7 @@ namespace SlideStudio
 					{
 					}
 				}
-				saveBmap.Save(savePath + picName + fileSuffix, jgpEncoderInfo, encoderParam);
+				saveBmap.Save(savePath + picName + fileSuffix, jpegEncoderInfo, encoderParam);
 			}
 
 			// Only these suffixes are written. Any other extension produces no output file.
