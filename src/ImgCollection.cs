@@ -83,13 +83,13 @@ namespace SlideStudio
 		{
 			get 
 			{
-				string g = "";
+				string galleryName = "";
 				if (this.WebFolderName != null && this.WebFolderName.Length > 0)
 				{
-					string[] tmp = this.WebFolderName.Split(Path.DirectorySeparatorChar);
-					g = tmp[tmp.Length-2];
+					string[] folders = this.WebFolderName.Split(Path.DirectorySeparatorChar);
+					galleryName = folders[folders.Length-2];
 				}
-				return g;
+				return galleryName;
 			}
 		}
 		
@@ -290,9 +290,7 @@ namespace SlideStudio
 		public void AddImg(string file, bool exifRotate)
 		{
 			// A single file goes through the same duplicate and error handling as a batch.
-			string[] tmpFileArray = new string[1];
-			tmpFileArray[0] = file;
-			this.AddImgs(tmpFileArray, exifRotate);
+			this.AddImgs(new string[] {file}, exifRotate);
 		}
 
 		public static string[] GetImgDirectoryFiles(string dir) 
@@ -403,22 +401,22 @@ namespace SlideStudio
 				tempImg = (Img)imgs[counter];
 				tempImg.RearrangePicBox(x,y);
 				//arrange following picBoxes
-				x += (int)this.actGallerySettings.picBoxWidth;
-				x += 5; // để lại khoảng trống giữa các ô
+				x += this.actGallerySettings.picBoxWidth;
+				x += 5; // leave a gap between the cells
 				// The wrap test is against the line width in pitches of width+5. With 7 per line
 				// and a width of 100, x reaches 2+7·105 = 737, which is more than 735, after the
 				// seventh box, so the eighth starts a new row.
 				if (x > numberOfPicBoxPerLine * (this.actGallerySettings.picBoxWidth + 5))
 				{
 					y += this.actGallerySettings.picBoxHeight;
-					y += 5; // để lại khoảng trống giữa các ô
+					y += 5; // leave a gap between the cells
 					x = 2;
 				}
 				counter++;
 			}
 			// The height is measured up to the bottom of the last row and then reduced by the
 			// visible panel height. When everything fits, the result is negative.
-			ScrollBarMax = (y + (int)this.actGallerySettings.picBoxHeight + 5
+			ScrollBarMax = (y + this.actGallerySettings.picBoxHeight + 5
 				- this.actGallerySettings.actGalleryForm.imgPanel.Height);
 		}
 
@@ -730,8 +728,7 @@ namespace SlideStudio
 			// An EXIF key loses its spaces, is lowercased and gets the prefix "exif". For example,
 			// "Exposure Time" becomes "exifexposuretime". AddEXIFReplArgs then appends the slot
 			// number, giving "exifexposuretime2".
-			string t1 = key.Replace(" ", "");
-			return "exif" + t1.ToLower();
+			return "exif" + key.Replace(" ", "").ToLower();
 		}
 
 		private void ClearExifReplArgs(PageComponent pc)
