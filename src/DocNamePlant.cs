@@ -61,11 +61,7 @@ namespace SlideStudio {
 
  		private static int GetProcesses()
 		{
-			int iRtn = 0;
-			
-			iRtn = Process.GetProcessesByName(Process.GetCurrentProcess().ProcessName).Length;
-			
-			return iRtn;
+			return Process.GetProcessesByName(Process.GetCurrentProcess().ProcessName).Length;
 		}
 
 		/// <summary>
@@ -74,8 +70,6 @@ namespace SlideStudio {
 		/// </summary>
 		public static String getName()
 		{
-			String fileName = "";
-			
 			int iNum;
 
 			if(GetProcesses() == 1)
@@ -101,9 +95,7 @@ namespace SlideStudio {
 			{
 			}
 
-			fileName = docPrefix + iNum.ToString() + docSuffix;
-	
-			return fileName;
+			return docPrefix + iNum.ToString() + docSuffix;
         }
 
 		private static readonly DocNamePlant inst = new DocNamePlant();

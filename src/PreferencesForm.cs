@@ -506,7 +506,7 @@ namespace SlideStudio {
 		/// read from the shared document model singletons, so they have to come after it.
 		/// </summary>
 		private void OpenSsp(string filename) {
-			SSPDocumentModelReader newReader = new SSPDocumentModelReader(filename);
+			new SSPDocumentModelReader(filename);
 			GallerySettingsModel.Instance.actGalleryForm.CopyDocumentModelToUI(DocType.SSP);
             this.CopyDocumentModelToUI();
 		}
@@ -517,7 +517,7 @@ namespace SlideStudio {
 		/// </summary>
 		private void SaveSSP(string filename) {
 			this.CopyUIToDocumentModel();
-			SSPDocumentModelWriter newWriter = new SSPDocumentModelWriter(filename);
+			new SSPDocumentModelWriter(filename);
 		}
 
 		/// <summary>
@@ -628,9 +628,7 @@ namespace SlideStudio {
 		private void HandleSaveButton(object sender, System.EventArgs e) {
 			// The form is saved, applied and hidden only when validation passes. On an error it
 			// stays open so the fields can be corrected.
-			bool anError = false;
-			anError = this.CheckSizeTab();
-			if (anError == false) {
+			if (!this.CheckSizeTab()) {
 				this.SaveSSP(actGallerySettings.GetPrefPath());
 				this.Apply();
 				this.Hide();

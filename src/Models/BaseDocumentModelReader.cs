@@ -149,8 +149,7 @@ namespace SlideStudio.Models
 			RenameMethod attrVal = RenameMethod.OriginalName;
 			if (elem.HasAttribute("renamemethod")) 
 			{
-				string tmp_renamemethod = elem.GetAttribute("renamemethod");
-				switch(tmp_renamemethod) 
+				switch(elem.GetAttribute("renamemethod")) 
 				{
 					case BaseDocumentModel.GUID_METHOD:
 						attrVal = RenameMethod.Guid;

@@ -18,7 +18,7 @@ namespace SlideStudio.Models
 		{
 			MetaImgCollection imgList = new MetaImgCollection();
 
-			MetaImg metaImg; // declare here
+			MetaImg metaImg;
 
 			// Matches image elements anywhere in the document, not only those under images.
 			XmlNodeList imageElems = xmlDoc.GetElementsByTagName("image");
