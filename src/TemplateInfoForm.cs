@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using System.Diagnostics;
 using System.IO;
 
 namespace SlideStudio
@@ -719,7 +718,7 @@ namespace SlideStudio
 			UpdateForm(false);
 		}
 
-		#region Copy TectmpTempToFinal
+		#region CopyTmpTempToFinal
 		/// <summary>
 		/// Applies the previewed template: templates, images and texts, then visibility and
 		/// colours, then refreshes the web tab.
@@ -795,7 +794,6 @@ namespace SlideStudio
 			gf.overviewBGColorLabel.Visible = overviewBGColorLabel.Visible;
 			gf.overviewBGColorButton.Visible = overviewBGColorLabel.Visible;
 
-			gf.detailimgPicBox.Visible = detailimgPicBox.Visible;
 			gf.detailimgPicBox.Visible = detailimgPicBox.Visible;
 			gf.overviewPicBox.Visible = overviewPicBox.Visible;
 			gf.detailimgDescLabel.Visible = detailimgDescLabel.Visible;
