@@ -20,7 +20,7 @@ namespace SlideStudio.UI
 		private System.Windows.Forms.TrackBar trackBarBrightness;
 		private System.Windows.Forms.Label labelBrightnessMax;
 		private System.Windows.Forms.Label labelBrightnessMid;
-		private System.Windows.Forms.GroupBox groupBox1;
+		private System.Windows.Forms.GroupBox groupBrightness;
 		private System.Windows.Forms.GroupBox groupContrast;
 		private System.Windows.Forms.Button buttonBlackWhite;
 		private System.Windows.Forms.TextBox textBoxContrast;
@@ -69,7 +69,7 @@ namespace SlideStudio.UI
 			this.labelBrightnessMin = new System.Windows.Forms.Label();
 			this.labelBrightnessMax = new System.Windows.Forms.Label();
 			this.labelBrightnessMid = new System.Windows.Forms.Label();
-			this.groupBox1 = new System.Windows.Forms.GroupBox();
+			this.groupBrightness = new System.Windows.Forms.GroupBox();
 			this.textBoxBrightness = new System.Windows.Forms.TextBox();
 			this.groupContrast = new System.Windows.Forms.GroupBox();
 			this.textBoxContrast = new System.Windows.Forms.TextBox();
@@ -79,7 +79,7 @@ namespace SlideStudio.UI
 			this.trackBarContrast = new System.Windows.Forms.TrackBar();
 			this.buttonBlackWhite = new System.Windows.Forms.Button();
 			((System.ComponentModel.ISupportInitialize)(this.trackBarBrightness)).BeginInit();
-			this.groupBox1.SuspendLayout();
+			this.groupBrightness.SuspendLayout();
 			this.groupContrast.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.trackBarContrast)).BeginInit();
 			this.SuspendLayout();
@@ -123,20 +123,20 @@ namespace SlideStudio.UI
 			this.labelBrightnessMid.TabIndex = 3;
 			this.labelBrightnessMid.Text = "0";
 			// 
-			// groupBox1
+			// groupBrightness
 			// 
-			this.groupBox1.Controls.AddRange(new System.Windows.Forms.Control[] {
+			this.groupBrightness.Controls.AddRange(new System.Windows.Forms.Control[] {
 																					this.textBoxBrightness,
 																					this.labelBrightnessMid,
 																					this.labelBrightnessMax,
 																					this.labelBrightnessMin,
 																					this.trackBarBrightness});
-			this.groupBox1.Location = new System.Drawing.Point(0, 104);
-			this.groupBox1.Name = "groupBox1";
-			this.groupBox1.Size = new System.Drawing.Size(200, 61);
-			this.groupBox1.TabIndex = 4;
-			this.groupBox1.TabStop = false;
-			this.groupBox1.Text = "Brightness";
+			this.groupBrightness.Location = new System.Drawing.Point(0, 104);
+			this.groupBrightness.Name = "groupBrightness";
+			this.groupBrightness.Size = new System.Drawing.Size(200, 61);
+			this.groupBrightness.TabIndex = 4;
+			this.groupBrightness.TabStop = false;
+			this.groupBrightness.Text = "Brightness";
 			// 
 			// textBoxBrightness
 			// 
@@ -226,11 +226,11 @@ namespace SlideStudio.UI
 			this.Controls.AddRange(new System.Windows.Forms.Control[] {
 																		  this.buttonBlackWhite,
 																		  this.groupContrast,
-																		  this.groupBox1});
+																		  this.groupBrightness});
 			this.Name = "ImgManipulationUC";
 			this.Size = new System.Drawing.Size(200, 168);
 			((System.ComponentModel.ISupportInitialize)(this.trackBarBrightness)).EndInit();
-			this.groupBox1.ResumeLayout(false);
+			this.groupBrightness.ResumeLayout(false);
 			this.groupContrast.ResumeLayout(false);
 			((System.ComponentModel.ISupportInitialize)(this.trackBarContrast)).EndInit();
 			this.ResumeLayout(false);
