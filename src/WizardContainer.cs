@@ -145,7 +145,7 @@ namespace SlideStudio
 			// HandleGenerateViewWebpages, so the settings are in place when generation starts.
 			if (dr.ToString() == "Retry")
 			{
-				// this is a hack to link the 'TmpInformationForm' Class
+				// this is a hack to link the 'TemplateInfoForm' Class
                 actGallerySettings.actGalleryForm.tmpInfForm.SelectTemplateDir(wizTemplate.comboBoxTemplate.SelectedItem.ToString());
 				actGallerySettings.actGalleryForm.tmpInfForm.CopyTmpTempToFinal();
 				actGallerySettings.actGalleryForm.tmpInfForm.UpdateForm(true);
@@ -168,39 +168,39 @@ namespace SlideStudio
 		{
 			// These defaults apply when the 640 option is chosen, or when none of the options
 			// below is checked.
-			int thumbSize1 = 110;
-			int thumbSize2 = 110;
-			int imgSize1 = 270;
-			int imgSize2 = 270;
+			int thumbnailWidth = 110;
+			int thumbnailHeight = 110;
+			int imageWidth = 270;
+			int imageHeight = 270;
 
 			if (wizSize.radioButton800.Checked)
 			{
-				thumbSize1 = 170;
-				thumbSize2 = 170;
-				imgSize1 = 390;
-				imgSize2 = 390;
+				thumbnailWidth = 170;
+				thumbnailHeight = 170;
+				imageWidth = 390;
+				imageHeight = 390;
 			}
 
 			if (wizSize.radioButton1024.Checked)
 			{
-				thumbSize1 = 250;
-				thumbSize2 = 250;
-				imgSize1 = 560;
-				imgSize2 = 560;
+				thumbnailWidth = 250;
+				thumbnailHeight = 250;
+				imageWidth = 560;
+				imageHeight = 560;
 			}
 
 			if (wizSize.radioButton1280.Checked)
 			{
-				thumbSize1 = 380;
-				thumbSize2 = 380;
-				imgSize1 = 810;
-				imgSize2 = 810;
+				thumbnailWidth = 380;
+				thumbnailHeight = 380;
+				imageWidth = 810;
+				imageHeight = 810;
 			}
 
-			actGallerySettings.actGalleryForm.textBoxThumbnailsWidth.Text = thumbSize1.ToString();
-			actGallerySettings.actGalleryForm.textBoxThumbnailsHeight.Text = thumbSize2.ToString();
-			actGallerySettings.actGalleryForm.textBoxImagesWidth.Text = imgSize1.ToString();
-			actGallerySettings.actGalleryForm.textBoxImagesHeight.Text = imgSize2.ToString();
+			actGallerySettings.actGalleryForm.textBoxThumbnailsWidth.Text = thumbnailWidth.ToString();
+			actGallerySettings.actGalleryForm.textBoxThumbnailsHeight.Text = thumbnailHeight.ToString();
+			actGallerySettings.actGalleryForm.textBoxImagesWidth.Text = imageWidth.ToString();
+			actGallerySettings.actGalleryForm.textBoxImagesHeight.Text = imageHeight.ToString();
 			actGallerySettings.actGalleryForm.checkBoxThumbnailsProportions.Checked = true;
 			actGallerySettings.actGalleryForm.checkBoxImagesResize.Checked = true;
 			actGallerySettings.actGalleryForm.checkBoxImagesProportions.Checked = true;
