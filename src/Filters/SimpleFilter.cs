@@ -96,7 +96,7 @@ namespace SlideStudio.Filters
 					{	
 						// The same offset is added to every channel byte and clamped to 0..255:
 						// 250 plus 20 stores 255.
-						nVal = (int) (p[0] + nBrightness);
+						nVal = p[0] + nBrightness;
 
 							if (nVal < 0) nVal = 0;
 							if(nVal > 255)	nVal = 255;
