@@ -1915,6 +1915,15 @@ namespace SlideStudio
 		}
 
 		/// <summary>
+		/// Overview pages are written when the template has one and its box is checked; without
+		/// them the first detail page is the index.
+		/// </summary>
+		public bool GeneratesOverviewPages()
+		{
+			return (this.settings.thumbnailsTemp != null && this.checkBoxGenerateOverviewPages.Checked);
+		}
+
+		/// <summary>
 		/// Writes the images, then the thumbnails and overview pages, then the detail pages, each
 		/// kind of page only where the template has it and its box is checked, and shows the
 		/// index page. A gallery without an output folder is saved first.
@@ -1940,7 +1949,7 @@ namespace SlideStudio
 			this.Cursor = Cursors.WaitCursor;
 			Directory.CreateDirectory(this.imgCollection.WebFolderName);
 			this.imgCollection.GenerateImages();
-			if (this.settings.thumbnailsTemp != null && this.checkBoxGenerateOverviewPages.Checked)
+			if (this.GeneratesOverviewPages())
 			{
 				this.imgCollection.GenerateThumbnails();
 				this.imgCollection.GenerateWebPages(true);

@@ -1157,8 +1157,7 @@ namespace SlideStudio
 					// an index is never written twice.
 					if (j == 1 && actGallerySettings.actGalleryForm.
 						checkBoxGenerateIndex.Checked &&
-						(this.actGallerySettings.thumbnailsTemp == null ||
-						!actGallerySettings.actGalleryForm.checkBoxGenerateOverviewPages.Checked))
+						!actGallerySettings.actGalleryForm.GeneratesOverviewPages())
 					{
 						workTemp.RenderToFile(this.webFolderName + 
 							this.actGallerySettings.indexIndicator,
