@@ -628,13 +628,20 @@ namespace SlideStudio
 		}
 
 		/// <summary>
+		/// libgdiplus ignores a flip-only RotateFlip on a bitmap made by new Bitmap(image) or
+		/// already drawn from, as bmap and origBmap are; a fresh Clone of it flips.
+		/// </summary>
+		private static Bitmap FreshCopy(Bitmap source)
+		{
+			return source.Clone(new Rectangle(0, 0, source.Width, source.Height), source.PixelFormat);
+		}
+
+		/// <summary>
 		/// flips the image horizontal and resets it thereafter into the picBox
 		/// </summary>
 		public void FlipH()
 		{
-			// libgdiplus ignores a flip-only RotateFlip on a bitmap made by new Bitmap(image) or
-			// already drawn from, as bmap and the copies of origBmap are; a fresh Clone flips.
-			bmap = bmap.Clone(new Rectangle(0, 0, bmap.Width, bmap.Height), bmap.PixelFormat);
+			bmap = FreshCopy(bmap);
 			bmap.RotateFlip(RotateFlipType.RotateNoneFlipX);
 			CalcPicBoxDimension();
 			picBox.Image = Resize(bmap, picBoxImageWidth, picBoxImageHeight);
@@ -661,7 +668,7 @@ namespace SlideStudio
 		/// </summary>
 		public void FlipV()
 		{
-			bmap = bmap.Clone(new Rectangle(0, 0, bmap.Width, bmap.Height), bmap.PixelFormat);
+			bmap = FreshCopy(bmap);
 			bmap.RotateFlip(RotateFlipType.RotateNoneFlipY);
 			CalcPicBoxDimension();
 			picBox.Image = Resize(bmap, picBoxImageWidth, picBoxImageHeight);
@@ -751,7 +758,7 @@ namespace SlideStudio
 			brightness = val;
 			// Rebuilding from origBmap keeps filter changes from stacking: each call applies all
 			// current settings once to a fresh copy.
-			bmap = origBmap.Clone(new Rectangle(0, 0, origBmap.Width, origBmap.Height), origBmap.PixelFormat);
+			bmap = FreshCopy(origBmap);
 			ApplyFilters(bmap);
 			// Filters run on the unrotated copy first, then the stored rotation and flips are
 			// replayed.
@@ -767,7 +774,7 @@ namespace SlideStudio
 		public void AdjustContrast(int val)
 		{
 			contrast = val;
-			bmap = origBmap.Clone(new Rectangle(0, 0, origBmap.Width, origBmap.Height), origBmap.PixelFormat);
+			bmap = FreshCopy(origBmap);
 			ApplyFilters(bmap);
 			ApplyRotateFlip(bmap);
 			SetAsPicBox(bmap);
@@ -780,7 +787,7 @@ namespace SlideStudio
 		public void AdjustBW(bool isBW)
 		{
 			bw = isBW;
-			bmap = origBmap.Clone(new Rectangle(0, 0, origBmap.Width, origBmap.Height), origBmap.PixelFormat);
+			bmap = FreshCopy(origBmap);
 			ApplyFilters(bmap);
 			ApplyRotateFlip(bmap);
 			SetAsPicBox(bmap);
